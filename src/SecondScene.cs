@@ -1,0 +1,44 @@
+using UnityEngine;
+using IgaworksUnityAOS;
+
+public class SecondScene : MonoBehaviour
+{
+    private Rect rectangle_1 = new Rect(10, 10, 300, 300);
+
+    private Rect rectangle_7 = new Rect(10, 960, 300, 300);
+    private Rect rectangle_8 = new Rect(320, 960, 300, 300);
+
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+
+    /// <summary>
+    /// OnGUI runs for several events per frame, so each button check and startSession run more than
+    /// once per frame.
+    /// </summary>
+    void OnGUI()
+    {
+        if (GUI.Button(rectangle_1, "Prev"))
+        {
+            // Loads the scene at build index 0.
+            Application.LoadLevel(0);
+        }
+
+        if (GUI.Button(rectangle_7, "CouponDialog"))
+        {
+            IgaworksUnityPluginAOS.Coupon.showCouponDialog(true);
+        }
+
+        if (GUI.Button(rectangle_8, "CheckCoupon"))
+        {
+            IgaworksUnityPluginAOS.Coupon.checkCoupon("YOUR_COUPON_CODE");
+        }
+
+        IgaworksUnityPluginAOS.Common.startSession();
+    }
+}
