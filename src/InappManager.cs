@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.Purchasing;
 /// <summary>
 /// Shows item counts and swaps between the normal and unlimited icons for hearts and revive items.
 /// </summary>

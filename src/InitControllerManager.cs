@@ -51,7 +51,7 @@ public class InitControllerManager : MonoBehaviour
                 }
                 else
                 {
-                    ControllerText[i].text = LanguageDictionary.Ins.aSelectedLanguageDic[(int)eLanguage.ENGLISH];
+                    ControllerText[i].text = LanguageDictionary.Ins.aSelectedLanguageDic[(int)SystemLanguage.English];
                 }
 
                 // Selected button gets a yellow tint, unselected ones gray (159/255 each);
@@ -66,7 +66,7 @@ public class InitControllerManager : MonoBehaviour
                 }
                 else
                 {
-                    ControllerText[i].text = LanguageDictionary.Ins.aSelectLanguageDic[(int)eLanguage.ENGLISH];
+                    ControllerText[i].text = LanguageDictionary.Ins.aSelectLanguageDic[(int)SystemLanguage.English];
                 }
 
                 ControllerBtn[i].color = new Color(159 / 255f, 159 / 255f, 159 / 255f, 1);

@@ -19,10 +19,10 @@ public class LobbyCharacterInform : MonoBehaviour
 	public int MissionNum;
 	public void selectCharImageButton()
 	{
-		// Does nothing when no "CharacterSet" object is in the scene.
-		if (GameObject.Find("CharacterSet") != null)
+		// Does nothing when the character lobby is not in the scene.
+		if (GameObject.Find("Horizontal Scroll SnapForCharacter") != null)
 		{
-			GameObject.Find("CharacterSet").GetComponent<LobbyCharManager>().selectCharIcon(CharIndex);
+			GameObject.Find("Horizontal Scroll SnapForCharacter").GetComponent<CharacterLobbyManager>().moveRightSelection(CharIndex);
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic ;
 using UnityEngine ;
 using UnityEngine.UI ;
-using UnityEngine.EventSystems ;
 
 /// <summary>
 /// Builds one row per ranked user and wires the stage-selection buttons. Rows are destroyed and

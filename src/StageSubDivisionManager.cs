@@ -752,45 +752,43 @@ public class StageSubDivisionManager : MonoBehaviour
             }
          
 
-            // This loop writes to StageCardInformListDic[i][a] with a from 0 to 2, which are the
-            // step 1 slots. Step 2's own entries, at indexes 3 to 5, are not written here.
+            // Step 2 occupies entries 3 to 5 of each theme's list, so level a maps to index a + 3.
             for (int a = 0; a < 3; a++)
             {
               
 
                 if (a == 0)
                 {
-                    StageCardInformListDic[i][a].StageMaxPercent = InsNonGameData.Ins.getEasyStageMaxPercent(i);
-                    StageCardInformListDic[i][a].StageMaxCoin = InsNonGameData.Ins.getEasyStageMaxCoin(i);
-                    StageCardInformListDic[i][a].StageMaxCrown = InsNonGameData.Ins.getEasyStageMaxCrown(i);
-                    StageCardInformListDic[i][a].IsStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
+                    StageCardInformListDic[i][a + 3].StageMaxPercent = InsNonGameData.Ins.getEasyStageMaxPercent(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCoin = InsNonGameData.Ins.getEasyStageMaxCoin(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCrown = InsNonGameData.Ins.getEasyStageMaxCrown(i);
+                    StageCardInformListDic[i][a + 3].IsStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
 
                   
                 }
                 else if (a == 1)
                 {
-                    StageCardInformListDic[i][a].StageMaxPercent = InsCommon.Ins.getStageMaxPercent(i);
-                    StageCardInformListDic[i][a].StageMaxCoin = InsCommon.Ins.getStageMaxCoin(i);
-                    StageCardInformListDic[i][a].StageMaxCrown = InsCommon.Ins.getStageMaxCrown(i);
-                    StageCardInformListDic[i][a].IsStageClear = InsCommon.Ins.getEachStageIsClear(i);
+                    StageCardInformListDic[i][a + 3].StageMaxPercent = InsCommon.Ins.getStageMaxPercent(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCoin = InsCommon.Ins.getStageMaxCoin(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCrown = InsCommon.Ins.getStageMaxCrown(i);
+                    StageCardInformListDic[i][a + 3].IsStageClear = InsCommon.Ins.getEachStageIsClear(i);
 
-                    StageCardInformListDic[i][a].IsPreviousStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
+                    StageCardInformListDic[i][a + 3].IsPreviousStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
                 }
                 else
                 {
-                    StageCardInformListDic[i][a].StageMaxPercent = InsNonGameData.Ins.getHardStageMaxPercent(i);
-                    StageCardInformListDic[i][a].StageMaxCoin = InsNonGameData.Ins.getHardStageMaxCoin(i);
-                    StageCardInformListDic[i][a].StageMaxCrown = InsNonGameData.Ins.getHardStageMaxCrown(i);
-                    StageCardInformListDic[i][a].IsStageClear = InsNonGameData.Ins.aHardEachStageClear[i];
+                    StageCardInformListDic[i][a + 3].StageMaxPercent = InsNonGameData.Ins.getHardStageMaxPercent(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCoin = InsNonGameData.Ins.getHardStageMaxCoin(i);
+                    StageCardInformListDic[i][a + 3].StageMaxCrown = InsNonGameData.Ins.getHardStageMaxCrown(i);
+                    StageCardInformListDic[i][a + 3].IsStageClear = InsNonGameData.Ins.aHardEachStageClear[i];
 
-                    StageCardInformListDic[i][a].IsPreviousStageClear = InsCommon.Ins.getEachStageIsClear(i);
-                    StageCardInformListDic[i][a].IsPpreviousStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
+                    StageCardInformListDic[i][a + 3].IsPreviousStageClear = InsCommon.Ins.getEachStageIsClear(i);
+                    StageCardInformListDic[i][a + 3].IsPpreviousStageClear = InsNonGameData.Ins.aEasyEachStageClear[i];
                 }
 
                 
             }
-            // Like the loop above, this writes to indexes 0 to 2, not to step 3's slots at indexes
-            // 6 to 8.
+            // Step 3 occupies entries 6 to 8, so level a maps to index a + 6.
             for (int a = 0; a < 3; a++)
             {
                 
@@ -801,28 +799,28 @@ public class StageSubDivisionManager : MonoBehaviour
                 {
                     if (a == 0)
                     {
-                        StageCardInformListDic[i][a].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Percent;
-                        StageCardInformListDic[i][a].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Coin;
-                        StageCardInformListDic[i][a].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Crown;
-                        StageCardInformListDic[i][a].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
+                        StageCardInformListDic[i][a + 6].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Percent;
+                        StageCardInformListDic[i][a + 6].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Coin;
+                        StageCardInformListDic[i][a + 6].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i].Crown;
+                        StageCardInformListDic[i][a + 6].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
                     
                     }
                     else if (a == 1)
                     {
-                        StageCardInformListDic[i][a].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Percent;
-                        StageCardInformListDic[i][a].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Coin;
-                        StageCardInformListDic[i][a].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Crown;
-                        StageCardInformListDic[i][a].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].IsStageClear;
-                        StageCardInformListDic[i][a].IsPreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
+                        StageCardInformListDic[i][a + 6].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Percent;
+                        StageCardInformListDic[i][a + 6].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Coin;
+                        StageCardInformListDic[i][a + 6].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].Crown;
+                        StageCardInformListDic[i][a + 6].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].IsStageClear;
+                        StageCardInformListDic[i][a + 6].IsPreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
                     }
                     else
                     {
-                        StageCardInformListDic[i][a].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Percent;
-                        StageCardInformListDic[i][a].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Coin;
-                        StageCardInformListDic[i][a].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Crown;
-                        StageCardInformListDic[i][a].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].IsStageClear;
-                        StageCardInformListDic[i][a].IsPreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].IsStageClear;
-                        StageCardInformListDic[i][a].IsPpreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
+                        StageCardInformListDic[i][a + 6].StageMaxPercent = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Percent;
+                        StageCardInformListDic[i][a + 6].StageMaxCoin = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Coin;
+                        StageCardInformListDic[i][a + 6].StageMaxCrown = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].Crown;
+                        StageCardInformListDic[i][a + 6].IsStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 200].IsStageClear;
+                        StageCardInformListDic[i][a + 6].IsPreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i + 100].IsStageClear;
+                        StageCardInformListDic[i][a + 6].IsPpreviousStageClear = InsNonGameData.Ins.aStageStepThirdScoreArr[i].IsStageClear;
                     }
                 }
                 else

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissionManager : MonoBehaviour
+{
+    public MissionInfomation[] MissionList;
+}
