@@ -1,0 +1,506 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A level scene as the engine would load one: the player with its five children (shadow, body,
+/// hat, camera point, skin), the following camera and the mobile canvas; each piece on its own
+/// object with a collider.
+/// </summary>
+public class LevelTests : SceneTest
+{
+    readonly GameObject player, cam, canvas;
+    readonly PlayerMove move;
+    readonly Health health;
+    readonly Rigidbody body;
+
+    public LevelTests()
+    {
+        player = Make("Player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(0, 1, 0);
+        body = player.AddComponent<Rigidbody>();
+        player.AddComponent<BoxCollider>();
+        move = player.AddComponent<PlayerMove>();
+        health = player.AddComponent<Health>();
+        foreach (var n in new[] { "Shadow", "Body", "Hat", "CamPoint", "Skin" }) Make(n, player);
+        Child(3).tag = "CamPoint";
+        Child(3).transform.localPosition = new Vector3(0, 3, -6);
+        Make("Armature", Child(4));
+        Add<SkinnedMeshRenderer>("Mesh", Child(4));
+        move.Shadow = Child(0);
+        cam = Make("Main Camera");
+        cam.transform.position = new Vector3(0, 5, -10);
+        cam.AddComponent<Camera>();
+        cam.AddComponent<CameraFollow>().Target = player.transform;
+        canvas = Make("MobileCanvas");
+        canvas.AddComponent<Canvas>();
+        move.mainCam = cam;
+        health.MainCamera = cam;
+        health.MobileCanvas = canvas;
+        Host.Step();
+    }
+
+    GameObject Child(int i) { return player.transform.GetChild(i).gameObject; }
+
+    T Piece<T>(string name = "Piece") where T : Component
+    {
+        var g = Make(name);
+        g.AddComponent<BoxCollider>();
+        return g.AddComponent<T>();
+    }
+
+    static GameObject Thing(string name, string tag = "Untagged")
+    {
+        var g = Make(name);
+        g.tag = tag;
+        g.AddComponent<BoxCollider>();
+        g.AddComponent<Rigidbody>();
+        return g;
+    }
+
+    static DOTweenAnimation Tween(GameObject g, Vector3 end, float duration = 1)
+    {
+        var t = g.AddComponent<DOTweenAnimation>();
+        t.endValueV3 = end;
+        t.duration = duration;
+        return t;
+    }
+
+    // ---- 1. Death and respawn
+
+    [Fact]
+    public void DeathRewindsPiecesAndRespawnsAtTheLastCheckpointEnteredElseTheStart()
+    {
+        var first = Thing("CheckPoint1");
+        first.transform.position = new Vector3(0, 0, 20);
+        var second = Thing("CheckPoint2");
+        second.transform.position = new Vector3(0, 0, 40);
+        health.CheckPointObjectSet_.AddRange(new[] { first, second });
+        var light = Piece<EnableGameObjectTrigger>();
+        light.TargetObject = Make("Light", active: false);
+        Enter(light.gameObject, player);
+        Assert.True(light.TargetObject.activeSelf);
+
+        player.transform.position = new Vector3(0, 0, 10);
+        move.directDie();
+        Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
+        Assert.False(light.TargetObject.activeSelf);
+
+        Enter(player, second);
+        Enter(player, Thing("NotACheckPoint"));
+        player.transform.position = new Vector3(0, 0, 55);
+        move.directDie();
+        Assert.Equal(new Vector3(0, 0, 40), player.transform.position);
+    }
+
+    [Fact]
+    public void SnowBallTakesTheSkinAndCameraPointFixesThePlayerAndKillsItASecondLater()
+    {
+        foreach (var i in new[] { 3, 4 }) Child(i).AddComponent<PlayerChildRewind>();
+        var ball = Make("SnowBallSet");
+        var part0 = Make("Part0", ball);
+        var part1 = Make("Part1", ball);
+        var trigger = Make("SnowTrigger", ball);
+        trigger.AddComponent<SnowBallTrigger>();
+        var skin = Child(4);
+        var camPoint = Child(3);
+        player.transform.position = new Vector3(0, 1, 25);
+
+        Enter(trigger, player);
+        Assert.Same(part0.transform, skin.transform.parent);
+        Assert.Same(part1.transform, camPoint.transform.parent);
+        Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ, body.constraints);
+        Assert.False(Child(0).activeSelf);
+
+        Host.Run(0.9f);
+        Assert.Equal(new Vector3(0, 1, 25), player.transform.position);
+        Host.Run(0.2f);
+        Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
+        Assert.Same(camPoint, Child(3));
+        Assert.Same(skin, Child(4));
+        Assert.Equal(new Vector3(0, 3, -6), camPoint.transform.localPosition);
+        Assert.Equal(RigidbodyConstraints.None, body.constraints);
+        Assert.True(Child(0).activeSelf);
+    }
+
+    // ---- 2. Retry and revive
+
+    [Fact]
+    public void RegameGoesBackToTheStartPastCheckpointsAndRewindsPieces()
+    {
+        var check = Thing("CheckPoint");
+        check.transform.position = new Vector3(0, 0, 30);
+        health.CheckPointObjectSet_.Add(check);
+        Enter(player, check);
+        var section = Piece<PlusSectionCount>();
+        Enter(section.gameObject, player);
+        var buttons = Add<ScrollButtonManager>("Buttons");
+
+        buttons.regameStage();
+        Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
+        Assert.Equal(0, move.Section);
+    }
+
+    OpenReadyReviveSet RevivePanel()
+    {
+        var panel = Make("ReadyReviveSet", active: false);
+        var set = panel.AddComponent<OpenReadyReviveSet>();
+        set.ReadyTextSet = Make("Ready", panel, false);
+        set.StartTextSet = Make("Start", panel, false);
+        health.ReadyReviveSet = set;
+        return set;
+    }
+
+    [Fact]
+    public void ReviveSpendsAnItemShowsTheReadyPanelAndTheCountdownWakesThePlayer()
+    {
+        var set = RevivePanel();
+        InsCommon.Ins.aTotalReviveGoods = 2;
+        var buttons = Add<ScrollButtonManager>("Buttons");
+
+        buttons.reviveStage();
+        Assert.Equal(1, InsCommon.Ins.aTotalReviveGoods);
+        Assert.True(set.gameObject.activeSelf);
+        Assert.True(set.ReadyTextSet.activeSelf);
+        Assert.True(move.aIsPopupReviveSet);
+        float speed = body.velocity.z;
+        Host.Step();
+        Assert.Equal(speed, body.velocity.z);
+
+        set.enableStartSet();
+        Assert.False(set.ReadyTextSet.activeSelf);
+        Assert.True(set.StartTextSet.activeSelf);
+        set.awakePlayer();
+        Assert.False(set.gameObject.activeSelf);
+        Assert.False(move.aIsPopupReviveSet);
+        Host.Step();
+        Assert.True(body.velocity.z > speed);
+    }
+
+    [Fact]
+    public void ReviveWithNoItemDoesNothingUnlessWingsAreInfinite()
+    {
+        var set = RevivePanel();
+        Add<ScrollButtonManager>("Buttons").reviveStage();
+        Assert.False(set.gameObject.activeSelf);
+        Assert.False(move.aIsPopupReviveSet);
+
+        InsNonGameData.Ins.aIsInfiniteWing = true;
+        health.revive();
+        Assert.True(set.gameObject.activeSelf);
+        Assert.Equal(0, InsCommon.Ins.aTotalReviveGoods);
+    }
+
+    // ---- 3. Challenge layout and hazard
+
+    (ChallegeIngame, GameObject) ChallengeLayout()
+    {
+        var ui = Make("ChallengeUI");
+        var uiChild = Make("ChallengeText", ui, false);
+        var check = Thing("CheckPoint");
+        health.CheckPointObjectSet_.Add(check);
+        var layout = Add<ChallegeIngame>("ChallengeSet");
+        layout.Fallbox = new List<GameObject> { Make("Fallbox", active: false) };
+        layout.ChellengeFallbox = new List<GameObject> { Make("ChallengeFallbox") };
+        layout.EndTrigger = Make("End", active: false);
+        layout.EndTriggerChallengeMode = Make("ChallengeEnd");
+        return (layout, uiChild);
+    }
+
+    [Fact]
+    public void ChallengeLayoutSwitchesFallboxesEndTriggersCheckpointsAndUi()
+    {
+        InsNonGameData.Ins.aIsChallengeMode = true;
+        var (layout, uiChild) = ChallengeLayout();
+        Host.Step();
+        Assert.True(uiChild.activeSelf);
+        Assert.False(layout.Fallbox[0].activeSelf);
+        Assert.True(layout.ChellengeFallbox[0].activeSelf);
+        Assert.False(layout.EndTrigger.activeSelf);
+        Assert.True(layout.EndTriggerChallengeMode.activeSelf);
+        Assert.False(health.CheckPointObjectSet_[0].activeSelf);
+    }
+
+    [Fact]
+    public void NormalLayoutKeepsCheckpointsAndNormalEnd()
+    {
+        var (layout, uiChild) = ChallengeLayout();
+        Host.Step();
+        Assert.False(uiChild.activeSelf);
+        Assert.True(layout.Fallbox[0].activeSelf);
+        Assert.False(layout.ChellengeFallbox[0].activeSelf);
+        Assert.True(layout.EndTrigger.activeSelf);
+        Assert.False(layout.EndTriggerChallengeMode.activeSelf);
+        Assert.True(health.CheckPointObjectSet_[0].activeSelf);
+    }
+
+    [Fact]
+    public void ChallengeHazardDrownsThePlayerWhereItIsAndCountsPushedNpcs()
+    {
+        var hazard = Piece<ChallengeHazard>("Water");
+        var light = Piece<EnableGameObjectTrigger>();
+        light.TargetObject = Make("Light");
+        player.transform.position = new Vector3(0, 1, 70);
+
+        Enter(hazard.gameObject, player);
+        Assert.Equal(1, InsCommonAchievement.Ins.ach_dropInWater);
+        Assert.False(light.TargetObject.activeSelf);
+        Assert.Equal(new Vector3(0, 1, 70), player.transform.position);
+        Host.Run(0.5f);
+        Assert.Equal(0, body.velocity.z);
+
+        Enter(hazard.gameObject, Thing("Pushed", "NPC"));
+        Enter(hazard.gameObject, Thing("Box"));
+        Assert.Equal(1, InsCommonAchievement.Ins.ach_countPushMan);
+        Assert.Equal(1, InsCommonAchievement.Ins.ach_dropInWater);
+    }
+
+    // ---- 4. Tween pieces
+
+    [Fact]
+    public void DoTweenByObjCollPlaysOnItsTagAndRewindsOnDeath()
+    {
+        var piece = Piece<DoTweenByObjColl>();
+        piece.Tag = "Hammer";
+        var tween = Tween(piece.gameObject, new Vector3(0, 5, 0));
+        Touch(piece.gameObject, player);
+        Host.Run(1.1f);
+        Assert.Equal(Vector3.zero, piece.transform.position);
+
+        Touch(piece.gameObject, Thing("Hammer", "Hammer"));
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(0, 5, 0), piece.transform.position);
+        move.directDie();
+        Assert.Equal(Vector3.zero, piece.transform.position);
+    }
+
+    [Fact]
+    public void DoTweenSelfColliderPlaysAtOnceOrOnPlayerContact()
+    {
+        var atOnce = Make("AtOnce");
+        Tween(atOnce, new Vector3(2, 0, 0));
+        atOnce.AddComponent<DoTweenSelfCollider>();
+        var onContact = Make("OnContact");
+        Tween(onContact, new Vector3(3, 0, 0));
+        onContact.SetActive(false);
+        onContact.AddComponent<DoTweenSelfCollider>().IsCollisionEvent = true;
+        onContact.SetActive(true);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(2, 0, 0), atOnce.transform.position);
+        Assert.Equal(Vector3.zero, onContact.transform.position);
+
+        Touch(onContact, Thing("Npc", "NPC"));
+        Touch(onContact, player);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(3, 0, 0), onContact.transform.position);
+        move.directDie();
+        Assert.Equal(Vector3.zero, atOnce.transform.position);
+        Assert.Equal(Vector3.zero, onContact.transform.position);
+    }
+
+    [Fact]
+    public void DoTweenOtherAndMePlaysItselfAndTargetsOnPlayerContact()
+    {
+        var me = Make("Me", active: false);
+        Tween(me, new Vector3(0, 1, 0));
+        var target = Make("Target");
+        Tween(target, new Vector3(0, 2, 0));
+        var piece = me.AddComponent<DoTweenOtherAndMe>();
+        piece.IsCollisionEvent = true;
+        piece.TargetList.Add(target);
+        me.SetActive(true);
+
+        Touch(me, player);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(0, 1, 0), me.transform.position);
+        Assert.Equal(new Vector3(0, 2, 0), target.transform.position);
+        move.directDie();
+        Assert.Equal(Vector3.zero, me.transform.position);
+        Assert.Equal(Vector3.zero, target.transform.position);
+    }
+
+    [Fact]
+    public void DoTweenOtherAndMeTriggerPlaysOnPlayerEntryOnlyInCollisionMode()
+    {
+        var me = Make("Me", active: false);
+        Tween(me, new Vector3(0, 1, 0));
+        var target = Make("Target");
+        Tween(target, new Vector3(0, 2, 0));
+        var piece = me.AddComponent<DoTweenOtherAndMeTrigger>();
+        piece.IsCollisionEvent = true;
+        piece.TargetList.Add(target);
+        me.SetActive(true);
+        Enter(me, Thing("Npc", "NPC"));
+        Host.Run(1.1f);
+        Assert.Equal(Vector3.zero, target.transform.position);
+
+        Enter(me, player);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(0, 1, 0), me.transform.position);
+        Assert.Equal(new Vector3(0, 2, 0), target.transform.position);
+        move.directDie();
+        Assert.Equal(Vector3.zero, target.transform.position);
+    }
+
+    [Fact]
+    public void DoTweenTriggerOutPlaysWhenThePlayerLeavesAndRewindsWhenDisabled()
+    {
+        var piece = Piece<DoTweenTriggerOut>();
+        Tween(piece.gameObject, new Vector3(0, 0, 4));
+        Enter(piece.gameObject, player);
+        Host.Run(0.5f);
+        Assert.Equal(Vector3.zero, piece.transform.position);
+        Exit(piece.gameObject, player);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(0, 0, 4), piece.transform.position);
+        piece.gameObject.SetActive(false);
+        Assert.Equal(Vector3.zero, piece.transform.position);
+
+        piece.gameObject.SetActive(true);
+        Leave(piece.gameObject, player);
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(0, 0, 4), piece.transform.position);
+    }
+
+    [Fact]
+    public void DoTweenLoopDelayPausesForTheDelayThenPlaysAndStopsOnDeathOrDisable()
+    {
+        var g = Make("Saw");
+        g.transform.localRotation = Quaternion.Euler(0, 0, 30);
+        var tween = Tween(g, new Vector3(0, 0, 10), 2);
+        var loop = g.AddComponent<DoTweenLoopDelay>();
+        loop.DelayAmount = 1;
+        Host.Step();
+        tween.DOPlay();
+        Host.Run(0.5f);
+        loop.delayTween();
+        float z = g.transform.position.z;
+        Host.Run(0.9f);
+        Assert.Equal(z, g.transform.position.z);
+        Host.Run(0.3f);
+        Assert.True(g.transform.position.z > z);
+
+        loop.delayTween();
+        move.directDie();
+        Host.Run(1.5f);
+        Assert.Equal(0, g.transform.position.z);
+        loop.delayTween();
+        Assert.False(tween.IsPlaying());
+
+        loop.atFirstStart();
+        g.transform.localRotation = Quaternion.Euler(0, 0, 90);
+        g.SetActive(false);
+        Assert.Equal(Quaternion.Euler(0, 0, 30), g.transform.localRotation);
+        loop.delayTween();
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void DoTweenPlayByOrderEnablesTheNextTweenAndPlaysTheCurrentOne()
+    {
+        var order = Add<DoTweenPlayByOrder>("Order");
+        for (int i = 0; i < 3; i++)
+        {
+            var t = Tween(Make("Step" + i), new Vector3(i, 1, 0));
+            t.enabled = i == 0;
+            t.isActive = i == 0;
+            order.TweenList.Add(t);
+        }
+        order.TweenList[1].isActive = true;
+        Host.Step();
+        order.doTweenPlay();
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(1, 1, 0), order.TweenList[1].transform.position);
+
+        order.doNextTweenPlay();
+        Assert.True(order.TweenList[1].enabled);
+        order.doTweenPlay();
+        Host.Run(1.1f);
+        Assert.Equal(Vector3.zero, order.TweenList[2].transform.position);
+        order.doNextTweenPlay();
+        Assert.True(order.TweenList[2].enabled && order.TweenList[2].isActive);
+        order.doNextTweenPlay();
+        Assert.True(order.TweenList[2].isActive);
+    }
+
+    [Fact]
+    public void KineticTriggerForNotPlayerPausesAnNpcsTween()
+    {
+        var npc = Thing("Runner", "NPC");
+        var tween = Tween(npc, new Vector3(0, 0, 10), 2);
+        tween.DOPlay();
+        var piece = Piece<KineticTriggerForNotPlayer>();
+        Enter(piece.gameObject, player);
+        Enter(piece.gameObject, Thing("Crate", "NPC"));
+        Assert.True(tween.IsPlaying());
+        Enter(piece.gameObject, npc);
+        Assert.False(tween.IsPlaying());
+    }
+
+    [Fact]
+    public void DronesMoveRotateMoveRotateAndLoop()
+    {
+        var drone = Make("Drone");
+        var d = drone.AddComponent<moveDrones>();
+        d.FirstMove = new Vector3(0, 0, 10);
+        d.FirstRotate = new Vector3(0, 90, 0);
+        d.SecMove = new Vector3(0, 0, 0);
+        d.SecRotate = new Vector3(0, 0, 0);
+        d.MoveDuration = 1;
+        d.RotateDuration = 1;
+        Host.Run(1.2f);
+        Assert.Equal(new Vector3(0, 0, 10), drone.transform.localPosition);
+        Host.Run(1.3f);
+        Assert.Equal(Quaternion.Euler(0, 90, 0), drone.transform.localRotation);
+        Host.Run(1.4f);
+        Assert.Equal(Vector3.zero, drone.transform.localPosition);
+        Host.Run(1.3f);
+        Assert.Equal(Quaternion.identity, drone.transform.localRotation);
+        Host.Run(1.3f);
+        Assert.Equal(new Vector3(0, 0, 10), drone.transform.localPosition);
+    }
+
+    [Fact]
+    public void ParentRewindPutsTheObjectBackUnderItsParentOnDeath()
+    {
+        var holder = Make("Holder");
+        var g = Make("Crate", holder, false);
+        g.transform.localPosition = new Vector3(1, 2, 3);
+        Tween(g, new Vector3(1, 9, 3));
+        var rb = g.AddComponent<Rigidbody>();
+        g.AddComponent<ParentRewind>().InitKinematic = true;
+        g.SetActive(true);
+        Assert.True(rb.isKinematic);
+
+        g.transform.SetParent(player.transform);
+        g.transform.localPosition = new Vector3(5, 5, 5);
+        rb.isKinematic = false;
+        rb.velocity = new Vector3(0, -3, 0);
+        move.directDie();
+        Assert.Same(holder.transform, g.transform.parent);
+        Assert.Equal(new Vector3(1, 2, 3), g.transform.localPosition);
+        Assert.True(rb.isKinematic);
+        Assert.Equal(Vector3.zero, rb.velocity);
+    }
+
+    [Fact]
+    public void RobotArmTakesTheTargetAndDeathReturnsItWithItsPose()
+    {
+        var shelf = Make("Shelf");
+        var box = Make("Box", shelf);
+        box.transform.localPosition = new Vector3(0, 1, 0);
+        var arm = Add<RobotArmParentChange>("Arm");
+        arm.transform.position = new Vector3(4, 4, 4);
+        arm.TargetObject = box;
+        arm.TargetParentObject = shelf;
+        Host.Step();
+        arm.changeParent();
+        Assert.Same(arm.transform, box.transform.parent);
+        box.transform.localPosition = Vector3.zero;
+        move.directDie();
+        Assert.Same(shelf.transform, box.transform.parent);
+        Assert.Equal(new Vector3(0, 1, 0), box.transform.localPosition);
+    }
+}
