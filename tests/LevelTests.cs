@@ -503,4 +503,251 @@ public class LevelTests : SceneTest
         Assert.Same(shelf.transform, box.transform.parent);
         Assert.Equal(new Vector3(0, 1, 0), box.transform.localPosition);
     }
+
+    // ---- 5. Switch pieces
+
+    [Fact]
+    public void EnableGameObjectTriggerTurnsOnItsTargetOrListAndDeathTurnsThemOff()
+    {
+        var single = Piece<EnableGameObjectTrigger>();
+        single.TargetObject = Make("Bridge", active: false);
+        var list = Piece<EnableGameObjectTrigger>();
+        list.IsTargetListTrigger = true;
+        list.TargetList = new List<GameObject> { Make("A", active: false), Make("B", active: false) };
+        Enter(single.gameObject, Thing("Npc", "NPC"));
+        Assert.False(single.TargetObject.activeSelf);
+        Enter(single.gameObject, player);
+        Enter(list.gameObject, player);
+        Assert.True(single.TargetObject.activeSelf);
+        Assert.True(list.TargetList.TrueForAll(g => g.activeSelf));
+        move.directDie();
+        Assert.False(single.TargetObject.activeSelf);
+        Assert.True(list.TargetList.TrueForAll(g => !g.activeSelf));
+    }
+
+    [Fact]
+    public void DelayTriggerSwitchesAfterDelayTimeOnItsCollObject()
+    {
+        var ball = Thing("Ball");
+        var g = Make("Delay", active: false);
+        g.AddComponent<BoxCollider>();
+        var piece = g.AddComponent<Enable_DisableDelayTrigger>();
+        piece.IsCollisionEvent = true;
+        piece.CollObject = ball;
+        piece.DelayTime = 1;
+        piece.EnableObjectList = new List<GameObject> { Make("On", active: false) };
+        piece.DisableObjectList = new List<GameObject> { Make("Off") };
+        g.SetActive(true);
+        Touch(g, player);
+        Enter(g, ball);
+        Host.Run(0.9f);
+        Assert.False(piece.EnableObjectList[0].activeSelf);
+        Host.Run(0.2f);
+        Assert.True(piece.EnableObjectList[0].activeSelf);
+        Assert.False(piece.DisableObjectList[0].activeSelf);
+        move.directDie();
+        Assert.False(piece.EnableObjectList[0].activeSelf);
+        Assert.True(piece.DisableObjectList[0].activeSelf);
+    }
+
+    [Fact]
+    public void DisableEnableByObjCollSwitchesAtOnceOrOnItsCollObjectAndDeathReverses()
+    {
+        var atOnce = Make("AtOnce", active: false);
+        var first = atOnce.AddComponent<Disable_EnableObjectByObjColl>();
+        first.EnableObjectList = new List<GameObject> { Make("On", active: false) };
+        first.DisableObjectList = new List<GameObject> { Make("Off") };
+        atOnce.SetActive(true);
+        Assert.True(first.EnableObjectList[0].activeSelf);
+        Assert.False(first.DisableObjectList[0].activeSelf);
+
+        var ball = Thing("Ball");
+        var onHit = Make("OnHit", active: false);
+        var second = onHit.AddComponent<Disable_EnableObjectByObjColl>();
+        second.IsCollisionEvent = true;
+        second.CollObject = ball;
+        second.EnableObjectList = new List<GameObject> { Make("On2", active: false) };
+        second.DisableObjectList = new List<GameObject>();
+        onHit.SetActive(true);
+        Touch(onHit, player);
+        Assert.False(second.EnableObjectList[0].activeSelf);
+        Touch(onHit, ball);
+        Assert.True(second.EnableObjectList[0].activeSelf);
+
+        move.directDie();
+        Assert.False(first.EnableObjectList[0].activeSelf);
+        Assert.True(first.DisableObjectList[0].activeSelf);
+        Assert.False(second.EnableObjectList[0].activeSelf);
+    }
+
+    [Fact]
+    public void RenderSwitchSetsTheMeshRendererOnContactAndRestoresItsStartState()
+    {
+        var g = Make("Wall", active: false);
+        var mesh = g.AddComponent<MeshRenderer>();
+        var piece = g.AddComponent<Enable_DisableRender>();
+        piece.IsCollisionEvent = true;
+        g.SetActive(true);
+        Host.Step();
+        Enter(g, player);
+        Assert.False(mesh.enabled);
+        mesh.enabled = true;
+        Touch(g, Thing("Npc", "NPC"));
+        Assert.True(mesh.enabled);
+        Touch(g, player);
+        Assert.False(mesh.enabled);
+        move.directDie();
+        Assert.True(mesh.enabled);
+    }
+
+    [Fact]
+    public void TargetRenderSwitchActsOnATargetOrThePlayersSkinnedPart()
+    {
+        var wall = Make("Wall");
+        var mesh = wall.AddComponent<MeshRenderer>();
+        var onTarget = Make("OnTarget", active: false);
+        var first = onTarget.AddComponent<Enable_DisableTargetRender>();
+        first.IsCollisionEvent = true;
+        first.TargetObject = wall;
+        onTarget.SetActive(true);
+        var onPlayer = Make("OnPlayer", active: false);
+        var second = onPlayer.AddComponent<Enable_DisableTargetRender>();
+        second.IsCollisionEvent = true;
+        second.IsTargetPlayer = true;
+        onPlayer.SetActive(true);
+        Host.Step();
+        var skinned = Child(4).transform.GetChild(1).GetComponent<SkinnedMeshRenderer>();
+
+        Enter(onTarget, player);
+        Touch(onPlayer, player);
+        Assert.False(mesh.enabled);
+        Assert.False(skinned.enabled);
+        move.directDie();
+        Assert.True(mesh.enabled);
+        Assert.True(skinned.enabled);
+    }
+
+    [Fact]
+    public void DisablePlayerCharHidesChildrenTwoAndFourUntilDeath()
+    {
+        var piece = Piece<DisablePlayerChar>();
+        Enter(piece.gameObject, player);
+        Assert.False(Child(2).activeSelf);
+        Assert.False(Child(4).activeSelf);
+        Assert.True(Child(3).activeSelf);
+        move.directDie();
+        Assert.True(Child(2).activeSelf && Child(4).activeSelf);
+    }
+
+    [Fact]
+    public void AnimatorControllerHidesItsObject()
+    {
+        var off = Make("Door");
+        var c = Add<AnimatorController>("Anim");
+        c.OffObject = off;
+        c.animatorOff();
+        Assert.False(off.activeSelf);
+    }
+
+    [Fact]
+    public void AnimationTriggerStartsOnEntryOrTouchAndInitsOnDeath()
+    {
+        var animator = Add<Animator>("Gate");
+        var piece = Piece<AnimationTrigger>();
+        piece.Target = animator;
+        Enter(piece.gameObject, Thing("Npc", "NPC"));
+        Enter(piece.gameObject, player);
+        Touch(piece.gameObject, player);
+        move.directDie();
+        Assert.Equal(new[] { "Start", "Start", "Init" }, animator.Triggers);
+    }
+
+    // ---- 6. Effects and sound
+
+    [Fact]
+    public void ParticleTriggerPlaysForThePlayerOrItsColObjectAndHidesOnDeath()
+    {
+        var forPlayer = Piece<PlayParticleTrigger>();
+        forPlayer.TargetParticle = Add<ParticleSystem>("Splash");
+        forPlayer.TargetParticle.gameObject.SetActive(false);
+        var ball = Thing("Ball");
+        var forBall = Piece<PlayParticleTrigger>();
+        forBall.ColObject = ball;
+        forBall.TargetParticle = Add<ParticleSystem>("Dust");
+        Enter(forBall.gameObject, player);
+        Assert.False(forBall.TargetParticle.isPlaying);
+        Enter(forBall.gameObject, ball);
+        Enter(forPlayer.gameObject, player);
+        Assert.True(forBall.TargetParticle.isPlaying);
+        Assert.True(forPlayer.TargetParticle.isPlaying && forPlayer.TargetParticle.gameObject.activeSelf);
+        move.directDie();
+        Assert.False(forPlayer.TargetParticle.isPlaying || forPlayer.TargetParticle.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void FallingEffectPlaysOneUnitAbovethePlayer()
+    {
+        var piece = Piece<PlayParticleTrigger>();
+        piece.IsPlayerFallingEffect = true;
+        piece.ColObject = Thing("Ignored");
+        piece.TargetParticle = Add<ParticleSystem>("Fall");
+        player.transform.position = new Vector3(3, -2, 40);
+        Enter(piece.gameObject, player);
+        Assert.Equal(new Vector3(3, -1, 40), piece.TargetParticle.transform.position);
+        Assert.True(piece.TargetParticle.isPlaying);
+    }
+
+    [Fact]
+    public void ParticleListPlaysEveryParticleAndShakesTheCameraBack()
+    {
+        var piece = Piece<PlayParticleListTrigger>();
+        piece.TargetParticleList = new List<ParticleSystem> { Add<ParticleSystem>("P1"), Add<ParticleSystem>("P2") };
+        piece.MainCamera = cam;
+        cam.GetComponent<CameraFollow>().enabled = false;
+        Enter(piece.gameObject, player);
+        Assert.True(piece.TargetParticleList.TrueForAll(p => p.isPlaying));
+        Host.Run(0.5f);
+        Assert.NotEqual(Quaternion.identity, cam.transform.rotation);
+        Host.Run(0.6f);
+        Assert.Equal(Quaternion.identity, cam.transform.rotation);
+        move.directDie();
+        Assert.True(piece.TargetParticleList.TrueForAll(p => !p.isPlaying && !p.gameObject.activeSelf));
+    }
+
+    [Fact]
+    public void StopParticleTriggerStopsItsParticleAndDeathStartsItAgain()
+    {
+        var particle = Add<ParticleSystem>("Fire");
+        var g = Make("Stop", active: false);
+        g.AddComponent<BoxCollider>();
+        g.AddComponent<StopParticleTrigger>().TargetParticle = particle;
+        g.SetActive(true);
+        Assert.True(particle.isPlaying);
+        Enter(g, player);
+        Assert.False(particle.isPlaying || particle.gameObject.activeSelf);
+        move.directDie();
+        Assert.True(particle.isPlaying && particle.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SoundTriggerPlaysOrStopsItsSoundsAndDeathStopsThem()
+    {
+        var play = Piece<PlaySoundEffectTrigger>();
+        play.IsPlaySound = true;
+        play.SoundEffectNames.AddRange(new[] { "Siren", "Crowd" });
+        var ball = Thing("Ball");
+        var stop = Piece<PlaySoundEffectTrigger>();
+        stop.CollObject = ball;
+        stop.SoundEffectNames.Add("Siren");
+        Enter(play.gameObject, player);
+        Assert.True(AudioController.IsPlaying("Siren") && AudioController.IsPlaying("Crowd"));
+        Touch(stop.gameObject, player);
+        Assert.True(AudioController.IsPlaying("Siren"));
+        Touch(stop.gameObject, ball);
+        Assert.False(AudioController.IsPlaying("Siren"));
+        play.playSound();
+        Assert.True(AudioController.IsPlaying("Siren"));
+        move.directDie();
+        Assert.Empty(AudioController.Playing);
+    }
 }
