@@ -750,4 +750,186 @@ public class LevelTests : SceneTest
         move.directDie();
         Assert.Empty(AudioController.Playing);
     }
+
+    // ---- 7. Physics pieces
+
+    [Fact]
+    public void RigidBodyTriggersDropTheirTargetsForThePlayerOrTheirObject()
+    {
+        var rock = Thing("Rock");
+        rock.GetComponent<Rigidbody>().isKinematic = true;
+        var drop = Piece<RigidBodyTrigger>();
+        drop.Targer = rock;
+        Enter(drop.gameObject, Thing("Npc", "NPC"));
+        Assert.True(rock.GetComponent<Rigidbody>().isKinematic);
+        Enter(drop.gameObject, player);
+        Assert.False(rock.GetComponent<Rigidbody>().isKinematic);
+
+        var ball = Thing("Ball");
+        var byObject = Piece<RigdBodyTriggerByObjectCollision>();
+        byObject.TargetList = new List<GameObject> { rock };
+        byObject.CollisionObject = ball;
+        byObject.DoKineticFalseORNot = true;
+        Enter(byObject.gameObject, player);
+        Assert.False(rock.GetComponent<Rigidbody>().isKinematic);
+        Touch(byObject.gameObject, ball);
+        Assert.True(rock.GetComponent<Rigidbody>().isKinematic);
+
+        var onTouch = Piece<OnCollEnterDropObject>();
+        onTouch.Target = rock;
+        Touch(onTouch.gameObject, player);
+        Assert.False(rock.GetComponent<Rigidbody>().isKinematic);
+    }
+
+    [Fact]
+    public void RoadsFallOnAHammerOrOnEverySecondCut()
+    {
+        var road = Thing("Road");
+        road.GetComponent<Rigidbody>().isKinematic = true;
+        road.AddComponent<RoadFalling>();
+        Touch(road, player);
+        Assert.True(road.GetComponent<Rigidbody>().isKinematic);
+        Touch(road, Thing("Hammer", "Hammer"));
+        Assert.False(road.GetComponent<Rigidbody>().isKinematic);
+
+        var road2 = Thing("Road2");
+        var cut = road2.AddComponent<RoadFalling2>();
+        var rb = road2.GetComponent<Rigidbody>();
+        rb.isKinematic = true;
+        Host.Step();
+        cut.DropRoad();
+        Assert.True(rb.isKinematic);
+        cut.DropRoad();
+        Assert.False(rb.isKinematic);
+        rb.isKinematic = true;
+        cut.DropRoad();
+        Assert.True(rb.isKinematic);
+    }
+
+    [Fact]
+    public void KineticTriggerFreezesASnowBallAndMovesItAway()
+    {
+        var piece = Piece<KineticTrigger>();
+        var ball = Thing("BigSnowBall");
+        ball.transform.position = new Vector3(0, 0, 5);
+        Enter(piece.gameObject, player);
+        Enter(piece.gameObject, ball);
+        Assert.True(ball.GetComponent<Rigidbody>().isKinematic);
+        Assert.False(body.isKinematic);
+        var p = ball.transform.position;
+        Assert.NotEqual(new Vector3(0, 0, 5), p);
+        Assert.True(p.x >= 0 && p.x < 1000 && p.y >= 0 && p.y < 1000 && p.z >= 0 && p.z < 1000);
+    }
+
+    [Fact]
+    public void TrampolineBouncesOncePerLifeKeepingAxesMarkedMinus111()
+    {
+        var piece = Piece<Trampoline>();
+        piece.bounceHeightX = -111;
+        piece.bounceHeightY = 20;
+        piece.bounceHeightZ = 0;
+        body.velocity = new Vector3(2, -5, 8);
+        Touch(piece.gameObject, player);
+        Assert.Equal(new Vector3(4, 15, 8), body.velocity);
+        Touch(piece.gameObject, player);
+        Assert.Equal(new Vector3(4, 15, 8), body.velocity);
+
+        move.directDie();
+        var npc = Thing("Npc", "NPC");
+        npc.GetComponent<Rigidbody>().mass = 2;
+        Touch(piece.gameObject, npc);
+        Assert.Equal(new Vector3(1, 10, 0), npc.GetComponent<Rigidbody>().velocity);
+    }
+
+    [Fact]
+    public void TrampolineWithPreexistenceSpeedZeroReplacesTheVelocity()
+    {
+        var piece = Piece<Trampoline>();
+        piece.bounceHeightY = 12;
+        piece.IsPreexistenceSpeedZero = true;
+        body.velocity = new Vector3(1, -4, 9);
+        Touch(piece.gameObject, player);
+        Assert.Equal(new Vector3(0, 12, 0), body.velocity);
+    }
+
+    [Fact]
+    public void BoatHurdleReleasesAndLaunchesThePlayersSeventhChild()
+    {
+        Make("Rope", player);
+        var boat = Make("Boat", player);
+        var rb = boat.AddComponent<Rigidbody>();
+        rb.constraints = RigidbodyConstraints.FreezeAll;
+        var hurdle = Piece<BoatHurdle>();
+        Touch(hurdle.gameObject, player);
+        Assert.Equal(RigidbodyConstraints.FreezeRotation, rb.constraints);
+        Assert.Equal(new Vector3(0, 0, 10), rb.velocity);
+    }
+
+    [Fact]
+    public void RaftRidesWithThePlayerDropsAtTheEndAndRewinds()
+    {
+        var water = Make("Water");
+        var raft = Thing("Raft");
+        raft.transform.SetParent(water.transform);
+        raft.transform.localPosition = new Vector3(0, 0, 12);
+        raft.GetComponent<Rigidbody>().useGravity = false;
+        raft.SetActive(false);
+        var platform = raft.AddComponent<PlatformMove>();
+        raft.SetActive(true);
+        var end = Piece<PlatformOut>();
+        end.Raft = raft;
+
+        Touch(raft, player);
+        Assert.Same(player.transform, raft.transform.parent);
+        Enter(end.gameObject, Thing("Npc", "NPC"));
+        Assert.Same(player.transform, raft.transform.parent);
+        Enter(end.gameObject, player);
+        Assert.Same(water.transform, raft.transform.parent);
+        Assert.True(raft.GetComponent<Rigidbody>().useGravity);
+        Touch(raft, player);
+        Assert.Same(water.transform, raft.transform.parent);
+
+        raft.transform.localPosition = new Vector3(0, -30, 40);
+        move.directDie();
+        Assert.Equal(new Vector3(0, 0, 12), raft.transform.localPosition);
+        Assert.False(raft.GetComponent<Rigidbody>().useGravity);
+        Touch(raft, player);
+        Assert.Same(player.transform, raft.transform.parent);
+    }
+
+    [Fact]
+    public void SetParentOnStartMovesUnderTheNamedObjectKeepingLocalPosition()
+    {
+        var stage = Make("MovingStage");
+        stage.transform.position = new Vector3(100, 0, 0);
+        var g = Add<SetParentOnStart>("Prop");
+        g.ParentName = "MovingStage";
+        g.transform.localPosition = new Vector3(1, 2, 3);
+        Host.Step();
+        Assert.Same(stage.transform, g.transform.parent);
+        Assert.Equal(new Vector3(1, 2, 3), g.transform.localPosition);
+    }
+
+    [Fact]
+    public void SpacePropSpawnSpawnsThePropsOncePerLife()
+    {
+        var managers = Make("ManagerSet");
+        var spawn = managers.AddComponent<SpawnManager>();
+        spawn.SpacePropPrefabs.Add(Host.Prefab(new GameObject("Meteor")));
+        var point = Make("MeteorPoint");
+        point.transform.position = new Vector3(0, 20, 80);
+        spawn.SpacePropSpawnPoints.Add(point.transform);
+        var piece = Piece<SpacePropSpawn>();
+        piece.ManagerSet = managers;
+
+        Enter(piece.gameObject, player);
+        var first = GameObject.Find("Meteor(Clone)");
+        Assert.Equal(new Vector3(0, 20, 80), first.transform.position);
+        first.name = "FirstMeteor";
+        Enter(piece.gameObject, player);
+        Assert.Null(GameObject.Find("Meteor(Clone)"));
+        move.directDie();
+        Enter(piece.gameObject, player);
+        Assert.NotNull(GameObject.Find("Meteor(Clone)"));
+    }
 }
