@@ -932,4 +932,343 @@ public class LevelTests : SceneTest
         Enter(piece.gameObject, player);
         Assert.NotNull(GameObject.Find("Meteor(Clone)"));
     }
+
+    // ---- 8. Player modifiers
+
+    float SpeedGainOverAFrame()
+    {
+        body.velocity = Vector3.zero;
+        Host.Step();
+        return body.velocity.z;
+    }
+
+    [Fact]
+    public void IceAndSpeedZeroChangeTheAccelTheRunUses()
+    {
+        var ice = Piece<IceTriggerStartPoint>();
+        ice.IceAccel = 30;
+        Enter(ice.gameObject, player);
+        Assert.Equal(30 / 60f, SpeedGainOverAFrame(), 4);
+        Enter(Piece<IceTriggerEndPoint>().gameObject, player);
+        Assert.Equal(260, move.accel);
+
+        var stop = Piece<PlayerSpeedZero>();
+        Touch(stop.gameObject, player);
+        Assert.Equal(0, SpeedGainOverAFrame());
+        Leave(stop.gameObject, Thing("Npc", "NPC"));
+        Assert.Equal(0, move.accel);
+        Leave(stop.gameObject, player);
+        Assert.Equal(260 / 60f, SpeedGainOverAFrame(), 4);
+    }
+
+    [Fact]
+    public void RunStopsAtMaxSpeed()
+    {
+        Host.Run(1);
+        Assert.Equal(move.maxSpeed, body.velocity.z);
+    }
+
+    [Fact]
+    public void JumpBoxAddsItsPower()
+    {
+        var box = Piece<JumpBox>();
+        box.JumpPower = new Vector3(0, 8, 2);
+        body.velocity = new Vector3(0, -1, 5);
+        Enter(box.gameObject, player);
+        Assert.Equal(new Vector3(0, 7, 7), body.velocity);
+    }
+
+    [Fact]
+    public void UnFlyBoxEndsFlightAndGravityComesBack()
+    {
+        move.IsFly = true;
+        Host.Step();
+        Assert.False(body.useGravity);
+        Enter(Piece<UnFlyBoxTrigger>().gameObject, player);
+        Host.Step();
+        Assert.True(body.useGravity);
+    }
+
+    float JumpSpeed()
+    {
+        body.velocity = Vector3.zero;
+        Host.Press(KeyCode.Space);
+        Host.Step();
+        Host.Release(KeyCode.Space);
+        Host.Step();
+        return body.velocity.y;
+    }
+
+    [Fact]
+    public void CanJumpTriggerRefusesTheJumpUntilDeath()
+    {
+        Assert.Equal(13, JumpSpeed());
+        var piece = Piece<CanJumpTrigger>();
+        Enter(piece.gameObject, player);
+        Assert.Equal(0, JumpSpeed());
+        move.directDie();
+        Assert.Equal(13, JumpSpeed());
+    }
+
+    [Fact]
+    public void SuperJumpUsesItsForceOncePerLifeAndDeathRestoresTheNormalJump()
+    {
+        var piece = Piece<SuperJumpTrigger>();
+        piece.JumpForce = new Vector3(0, 25, 0);
+        Enter(piece.gameObject, player);
+        Assert.Equal(25, JumpSpeed());
+        move.aSuperJumpForce = new Vector3(0, 18, 0);
+        Enter(piece.gameObject, player);
+        Assert.Equal(18, JumpSpeed());
+        move.directDie();
+        Assert.False(move.aIsSuperJump);
+        Assert.Equal(new Vector3(0, 13, 0), move.aSuperJumpForce);
+        Assert.Equal(13, JumpSpeed());
+    }
+
+    [Fact]
+    public void ClifPointStopsTheRunAndDrops()
+    {
+        move.IsFly = true;
+        body.velocity = new Vector3(0, 0, 9);
+        Touch(Piece<ClifPoint>().gameObject, player);
+        Assert.Equal(Vector3.zero, body.velocity);
+        Assert.True(body.useGravity);
+        Host.Step();
+        Assert.Equal(0, body.velocity.z);
+    }
+
+    [Fact]
+    public void JungleAttachParentsAndFixesThePlayerOnlyWhenItHasItsFiveChildren()
+    {
+        var vine = Piece<JunglePlayerAttach>();
+        Enter(vine.gameObject, player);
+        Assert.Same(vine.transform, player.transform.parent);
+        Assert.Equal((RigidbodyConstraints)12, body.constraints);
+        Host.Step();
+        Assert.Equal(0, body.velocity.z);
+        move.directDie();
+        Assert.Null(player.transform.parent);
+
+        var swing = Piece<JunglePlayerAttach2>();
+        swing.AttachedObject = Make("Swing");
+        Make("Extra", player);
+        Enter(swing.gameObject, player);
+        Assert.Null(player.transform.parent);
+        Object.Destroy(player.transform.GetChild(5).gameObject);
+        Host.Step();
+        Enter(swing.gameObject, player);
+        Assert.Same(swing.AttachedObject.transform, player.transform.parent);
+        Assert.True(body.isKinematic);
+    }
+
+    [Fact]
+    public void DrivingStartJoinsTheCarByTriggerAndRewindsItsPose()
+    {
+        var car = Make("Car");
+        var seatParent = Make("Road");
+        var seat = Make("Seat", seatParent, false);
+        seat.transform.localPosition = new Vector3(0, 1, 2);
+        seat.AddComponent<BoxCollider>();
+        var driving = seat.AddComponent<DrivingStart>();
+        driving.CarObject = car;
+        driving.OriginParent = seatParent;
+        seat.SetActive(true);
+
+        Enter(seat, player);
+        Assert.Same(car, move.JointTarget);
+        Assert.Same(player.transform, seat.transform.parent);
+        Assert.True(move.aIsOnObject);
+        Assert.Equal(350, move.accel);
+        Assert.Equal(15, move.maxSpeed);
+        move.accel = 1;
+        Enter(seat, player);
+        Assert.Equal(1, move.accel);
+
+        driving.setOriginalParent();
+        Assert.Same(seatParent.transform, seat.transform.parent);
+        seat.transform.localPosition = new Vector3(9, 9, 9);
+        move.directDie();
+        Assert.Equal(new Vector3(0, 1, 2), seat.transform.localPosition);
+        Touch(seat, player);
+        Assert.Equal(350, move.accel);
+    }
+
+    [Fact]
+    public void DrivingStartByCollisionSetsAccelOnly()
+    {
+        var seat = Piece<DrivingStart>();
+        seat.CarObject = Make("Car");
+        Touch(seat.gameObject, player);
+        Assert.Same(player.transform, seat.transform.parent);
+        Assert.Equal(350, move.accel);
+        Assert.Equal(10, move.maxSpeed);
+        seat.OriginParent = null;
+        seat.setOriginalParent();
+        Assert.Null(seat.transform.parent);
+    }
+
+    [Fact]
+    public void SectionCountsSetAndAddOncePerLifeAndDeathSetsZero()
+    {
+        var set = Piece<SetSectionCount>();
+        set.SectionIndex = 4;
+        var plus = Piece<PlusSectionCount>();
+        Enter(set.gameObject, player);
+        Enter(plus.gameObject, player);
+        Enter(plus.gameObject, player);
+        Enter(set.gameObject, player);
+        Assert.Equal(5, move.Section);
+        move.directDie();
+        Assert.Equal(0, move.Section);
+        Enter(plus.gameObject, player);
+        Assert.Equal(1, move.Section);
+    }
+
+    // ---- 9. Camera pieces
+
+    [Fact]
+    public void CameraDistanceSetsAndInterpolationAddsTheCameraPreference()
+    {
+        PlayerPrefs.SetInt("Camera", 50);
+        var camera = cam.GetComponent<Camera>();
+        var distance = Piece<CameraDistanceController>();
+        distance.Cam = camera;
+        distance.CamDistance = 300;
+        Enter(distance.gameObject, player);
+        Enter(distance.gameObject, player);
+        Assert.Equal(350, camera.farClipPlane);
+        var add = Piece<CameraInterpolationTrigger>();
+        add.MainCamera = cam;
+        Enter(add.gameObject, Thing("Npc", "NPC"));
+        Enter(add.gameObject, player);
+        Enter(add.gameObject, player);
+        Assert.Equal(450, camera.farClipPlane);
+    }
+
+    [Fact]
+    public void CameraColorChangesForThePlayerAndDeathRestoresIt()
+    {
+        var piece = Piece<CamearaColorTrigger>();
+        piece.InitColor = new Color(0, 0, 1);
+        piece.ChangeColor = new Color(1, 0, 0);
+        Enter(piece.gameObject, player);
+        Assert.Equal(new Color(1, 0, 0), cam.GetComponent<Camera>().backgroundColor);
+        move.directDie();
+        Assert.Equal(new Color(0, 0, 1), cam.GetComponent<Camera>().backgroundColor);
+    }
+
+    [Fact]
+    public void CameraFollowsWhileEnabledAndTheTriggerTurnsItOff()
+    {
+        player.transform.position = new Vector3(0, 1, 20);
+        Host.Step();
+        Assert.Equal(new Vector3(0, 5, 10), cam.transform.position);
+        Enter(Piece<DisableCameraFollowTrigger>().gameObject, player);
+        player.transform.position = new Vector3(0, 1, 40);
+        Host.Step();
+        Assert.Equal(new Vector3(0, 5, 10), cam.transform.position);
+    }
+
+    [Fact]
+    public void PortalTeleportsWithoutFollowAndThePortalOutPutsTheCameraAtTheCameraPoint()
+    {
+        var target = Make("Exit");
+        target.transform.position = new Vector3(0, 1, 200);
+        var portal = Piece<PortalTrigger>();
+        portal.TargetPosition = target.transform;
+        Enter(portal.gameObject, player);
+        Assert.Equal(new Vector3(0, 1, 200), player.transform.position);
+        Assert.False(cam.GetComponent<CameraFollow>().enabled);
+
+        var exit = Piece<PotalOutTrigger>();
+        Enter(exit.gameObject, player);
+        Assert.Equal(new Vector3(0, 4, 194), cam.transform.position);
+        Assert.True(cam.GetComponent<CameraFollow>().enabled);
+        cam.transform.position = Vector3.zero;
+        Enter(exit.gameObject, player);
+        Assert.Equal(Vector3.zero, cam.transform.position);
+    }
+
+    [Fact]
+    public void FakeEndHidesTheMobileCanvasAndStopsTheCamera()
+    {
+        var piece = Piece<FakeEndTrigger>();
+        Enter(piece.gameObject, Thing("Npc", "Player"));
+        Assert.True(canvas.GetComponent<Canvas>().enabled);
+        Enter(piece.gameObject, player);
+        Assert.False(canvas.GetComponent<Canvas>().enabled);
+        Assert.False(cam.GetComponent<CameraFollow>().enabled);
+    }
+
+    // ---- 10. Tutorial in the level
+
+    (TutorialManager, List<GameObject>) Tutorial()
+    {
+        var manager = Make("Tutorial", active: false).AddComponent<TutorialManager>();
+        manager.TutoUI = Make("TutoUI", active: false);
+        manager.TutoUIController = new List<GameObject>();
+        manager.Left = new List<GameObject>();
+        manager.Right = new List<GameObject>();
+        manager.Jump = new List<GameObject>();
+        for (int i = 0; i < 2; i++)
+        {
+            manager.TutoUIController.Add(Make("Controller" + i, active: false));
+            foreach (var list in new[] { manager.Left, manager.Right, manager.Jump })
+            {
+                var hint = Make("Hint" + i, active: false);
+                Tween(hint, Vector3.one).DOPlay();
+                list.Add(hint);
+            }
+        }
+        var trigger = Make("TutorialTrigger");
+        trigger.AddComponent<BoxCollider>();
+        var t = trigger.AddComponent<TutorialTrigger>();
+        t.Left = manager.Left;
+        t.Right = manager.Right;
+        t.Jump = manager.Jump;
+        Make("TutorialCanvas");
+        manager.gameObject.SetActive(true);
+        return (manager, new List<GameObject> { trigger });
+    }
+
+    [Fact]
+    public void TutorialShowsTheSavedControllersHintsAndPausesTheOthers()
+    {
+        PlayerPrefs.SetInt("Controller", 1);
+        InsCommon.Ins.aTutorialCount = 1;
+        var (manager, objects) = Tutorial();
+        Host.Step();
+        Assert.True(manager.TutoUI.activeSelf);
+        Assert.True(manager.TutoUIController[1].activeSelf);
+        Assert.False(manager.TutoUIController[0].activeSelf);
+        Assert.False(manager.Left[0].GetComponent<DOTweenAnimation>().IsPlaying());
+        Assert.True(manager.Left[1].GetComponent<DOTweenAnimation>().IsPlaying());
+        manager.CloseTuto();
+        Assert.False(manager.TutoUI.activeSelf);
+        manager.OpenTuto();
+        Assert.True(manager.TutoUI.activeSelf);
+
+        var trigger = objects[0].GetComponent<TutorialTrigger>();
+        trigger.TutorialNumber = 5;
+        Enter(objects[0], player);
+        Assert.True(manager.Right[1].activeSelf && manager.Jump[1].activeSelf);
+        Assert.False(manager.Left[1].activeSelf || manager.Right[0].activeSelf);
+        Exit(objects[0], player);
+        Assert.False(manager.Right[1].activeSelf || manager.Jump[1].activeSelf);
+        trigger.TutorialNumber = 8;
+        Enter(objects[0], player);
+        Assert.False(manager.Left[1].activeSelf || manager.Right[1].activeSelf || manager.Jump[1].activeSelf);
+    }
+
+    [Fact]
+    public void TutorialIsRemovedAfterTwoTutorialsOrInChallengeMode()
+    {
+        InsNonGameData.Ins.aIsChallengeMode = true;
+        var (manager, objects) = Tutorial();
+        Host.Step();
+        Assert.False(manager.TutoUI.activeSelf);
+        Assert.Null(GameObject.Find("TutorialTrigger"));
+        Assert.Null(GameObject.Find("TutorialCanvas"));
+    }
 }
