@@ -53,6 +53,26 @@ public abstract class SceneTest : IDisposable
         return Make(name, parent).AddComponent<T>();
     }
 
+    /// <summary>The persistent objects: "InsDonDestroy" with its inspector data, and a LanguageDictionary.</summary>
+    protected static InsDonDestroy Persistent(int stages = 8)
+    {
+        var g = new GameObject("InsDonDestroy");
+        g.SetActive(false);
+        var ins = g.AddComponent<InsDonDestroy>();
+        ins.NormalFont = new Font("Normal");
+        ins.KoreanFont = new Font("Korean");
+        for (int i = 0; i < stages; i++)
+        {
+            ins.StageInformList.Add(new InsDonDestroy.StageInform { StageIndex = i, StageSortIndex = i, StageTitle_ = "Stage" + i });
+            ins.StageLevelDevelopInformList.Add(new InsDonDestroy.StageLevelDevelopInform { IsEasyStageDeveloped = true, IsNormalStageDeveloped = true, IsHardStageDeveloped = true });
+            ins.SceneNames_OrderbyIndex.Add("Scene" + i);
+        }
+        ins.NeedUpdateSet = Make("NeedUpdateSet", active: false);
+        g.SetActive(true);
+        g.AddComponent<LanguageDictionary>();
+        return ins;
+    }
+
     protected static void Enter(GameObject piece, GameObject other) { Host.Trigger(piece, "OnTriggerEnter", other); }
     protected static void Exit(GameObject piece, GameObject other) { Host.Trigger(piece, "OnTriggerExit", other); }
     protected static void Touch(GameObject piece, GameObject other) { Host.Collide(piece, "OnCollisionEnter", other); }
