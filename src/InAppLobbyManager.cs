@@ -53,6 +53,8 @@ public class InAppLobbyManager : MonoBehaviour
 
     private void Awake()
     {
+        // Builds the slots before Start reads them, as the current lobby does.
+        InitializeCharacter();
     }
 
 	// Use this for initialization
