@@ -490,6 +490,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal int sceneIndex;
+        internal bool activating;
         public float progress { get; internal set; }
         public bool isDone { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
@@ -747,6 +748,8 @@ namespace UnityEngine
         {
             if (op.progress < 0.9f) { op.progress = Math.Min(op.progress + 0.3f, 0.9f); return; }
             if (!op.allowSceneActivation) return;
+            // Activation takes one more frame once it is allowed.
+            if (!op.activating) { op.activating = true; return; }
             operations.Remove(op);
             SceneManagement.SceneManager.LoadScene(op.sceneIndex);
             op.progress = 1f;
