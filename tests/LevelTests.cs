@@ -300,13 +300,19 @@ public class LevelTests : SceneTest
         Assert.Equal(Vector3.zero, onContact.transform.position);
     }
 
-    [Fact]
-    public void DoTweenOtherAndMePlaysItselfAndTargetsOnPlayerContact()
+    static (GameObject, GameObject) MeAndTarget()
     {
         var me = Make("Me", active: false);
         Tween(me, new Vector3(0, 1, 0));
         var target = Make("Target");
         Tween(target, new Vector3(0, 2, 0));
+        return (me, target);
+    }
+
+    [Fact]
+    public void DoTweenOtherAndMePlaysItselfAndTargetsOnPlayerContact()
+    {
+        var (me, target) = MeAndTarget();
         var piece = me.AddComponent<DoTweenOtherAndMe>();
         piece.IsCollisionEvent = true;
         piece.TargetList.Add(target);
@@ -324,10 +330,7 @@ public class LevelTests : SceneTest
     [Fact]
     public void DoTweenOtherAndMeTriggerPlaysOnPlayerEntryOnlyInCollisionMode()
     {
-        var me = Make("Me", active: false);
-        Tween(me, new Vector3(0, 1, 0));
-        var target = Make("Target");
-        Tween(target, new Vector3(0, 2, 0));
+        var (me, target) = MeAndTarget();
         var piece = me.AddComponent<DoTweenOtherAndMeTrigger>();
         piece.IsCollisionEvent = true;
         piece.TargetList.Add(target);

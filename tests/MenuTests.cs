@@ -300,12 +300,7 @@ public class MenuTests : SceneTest
         Assert.Contains(Plugin + "initResources()", Host.AndroidCalls);
         Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity", Host.AndroidCalls);
 
-        string Answer(string json)
-        {
-            Host.AndroidCalls.Clear();
-            ble.PluginCallback(json);
-            return string.Join(";", Host.AndroidCalls.Where(c => !c.StartsWith(Plugin + "Log")).Select(c => c.Substring(Plugin.Length)));
-        }
+        string Answer(string json) { return Answer2(() => ble.PluginCallback(json)); }
         Assert.Equal("checkPermission()", Answer("{\"type\":\"useable\",\"data\":\"true\"}"));
         Assert.StartsWith("showMessageDialog(", Answer("{\"type\":\"useable\",\"data\":\"false\"}"));
         Assert.Equal("checkEnable()", Answer("{\"type\":\"permission\",\"data\":\"true\"}"));
@@ -356,11 +351,11 @@ public class MenuTests : SceneTest
         Assert.Equal("getStatus()", Answer2(ble.chgeckStatus));
     }
 
-    static string Answer2(System.Action click)
+    static string Answer2(System.Action call)
     {
         Host.AndroidCalls.Clear();
-        click();
-        return string.Join(";", Host.AndroidCalls.Select(c => c.Substring(Plugin.Length)));
+        call();
+        return string.Join(";", Host.AndroidCalls.Where(c => !c.StartsWith(Plugin + "Log")).Select(c => c.Substring(Plugin.Length)));
     }
 
     // ---- 9. Coupon screen
