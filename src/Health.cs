@@ -80,10 +80,7 @@ public class Health : MonoBehaviour
     /// </summary>
     public void DeathChallengeMode()
     {
-        if (OnDie != null)
-        {
-            OnDie();
-        }
+        raiseDie();
         GetComponent<Rigidbody>().velocity = Vector3.zero;
         GetComponent<PlayerMove>().enabled = false;
     }

@@ -735,7 +735,7 @@ namespace UnityEngine
 
         internal static AsyncOperation loadAsync(int index)
         {
-            var op = new AsyncOperation { sceneIndex = index, allowSceneActivation = true };
+            var op = new AsyncOperation { sceneIndex = index };
             operations.Add(op);
             return op;
         }
