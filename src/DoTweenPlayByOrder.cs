@@ -32,8 +32,7 @@ public class DoTweenPlayByOrder : MonoBehaviour
     }
     public void doTweenPlay()
     {
-        // Plays the entry at index, which after doNextTweenPlay is one past the one just enabled;
-        // when all have been enabled index equals Count and this throws.
-        TweenList[index].DOPlay();
+        // index is one past the entry doNextTweenPlay just enabled (entry 0 before any call).
+        TweenList[index - 1].DOPlay();
     }
 }

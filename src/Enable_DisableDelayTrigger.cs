@@ -81,11 +81,11 @@ public class Enable_DisableDelayTrigger : MonoBehaviour
         Health.OnDie -= rewind;
     }
     /// <summary>
-    /// Rewind does not stop pending coroutines; one still waiting will apply the switch after the
-    /// death reset.
+    /// Stops any switch still waiting, so it is not applied after the death reset.
     /// </summary>
     public void rewind()
     {
+        StopCoroutine("EnableDisableDelayCoroutine");
         if (EnableObjectList.Count > 0)
         {
             for (int i = 0; i < EnableObjectList.Count; i++)

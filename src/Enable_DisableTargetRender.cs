@@ -15,8 +15,8 @@ public class Enable_DisableTargetRender : MonoBehaviour
     bool InitEnabled;
     public GameObject TargetObject;
     public bool IsTargetPlayer = false;
-    // Start is called before the first frame update
-    void Start()
+    // Awake runs before the first OnEnable, so the target and its start state are known there.
+    void Awake()
     {
         if (IsTargetPlayer)
         {
@@ -43,10 +43,6 @@ public class Enable_DisableTargetRender : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// The first OnEnable runs before Start, so with IsTargetPlayer the target is still unset then
-    /// and nothing is changed.
-    /// </summary>
     void OnEnable()
     {
         if (!IsFirst)
@@ -135,7 +131,7 @@ public class Enable_DisableTargetRender : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores the value captured in Start; if the target had no matching renderer, InitEnabled
+    /// Restores the value captured in Awake; if the target had no matching renderer, InitEnabled
     /// stays false but is never used.
     /// </summary>
     public void rewind()

@@ -16,13 +16,15 @@ public class moveDrones : MonoBehaviour
     public float RotateDuration;
     Vector3 OriginPos;
     Quaternion OriginRot;
+    bool IsOriginSaved = false;
     // Start is called before the first frame update
     void Start()
     {
-        // Start runs after the first OnEnable, so that first OnEnable resets to zero and starts a
-        // coroutine, and Start starts a second one.
+        // Start runs after the first OnEnable, which leaves the pose and the first coroutine to
+        // this.
         OriginPos = transform.localPosition;
         OriginRot = transform.localRotation;
+        IsOriginSaved = true;
         startMovingDrones();
     }
 
@@ -33,6 +35,8 @@ public class moveDrones : MonoBehaviour
 
     void OnEnable()
     {
+        if (!IsOriginSaved)
+            return;
         transform.localPosition = OriginPos;
         transform.localRotation = OriginRot;
         startMovingDrones();

@@ -411,19 +411,22 @@ public class LevelTests : SceneTest
             t.isActive = i == 0;
             order.TweenList.Add(t);
         }
-        order.TweenList[1].isActive = true;
         Host.Step();
         order.doTweenPlay();
         Host.Run(1.1f);
-        Assert.Equal(new Vector3(1, 1, 0), order.TweenList[1].transform.position);
+        Assert.Equal(new Vector3(0, 1, 0), order.TweenList[0].transform.position);
 
         order.doNextTweenPlay();
         Assert.True(order.TweenList[1].enabled);
         order.doTweenPlay();
         Host.Run(1.1f);
+        Assert.Equal(new Vector3(1, 1, 0), order.TweenList[1].transform.position);
         Assert.Equal(Vector3.zero, order.TweenList[2].transform.position);
         order.doNextTweenPlay();
         Assert.True(order.TweenList[2].enabled && order.TweenList[2].isActive);
+        order.doTweenPlay();
+        Host.Run(1.1f);
+        Assert.Equal(new Vector3(2, 1, 0), order.TweenList[2].transform.position);
         order.doNextTweenPlay();
         Assert.True(order.TweenList[2].isActive);
     }
@@ -446,7 +449,9 @@ public class LevelTests : SceneTest
     public void DronesMoveRotateMoveRotateAndLoop()
     {
         var drone = Make("Drone");
+        drone.transform.localPosition = new Vector3(0, 0, -5);
         var d = drone.AddComponent<moveDrones>();
+        Assert.Equal(new Vector3(0, 0, -5), drone.transform.localPosition);
         d.FirstMove = new Vector3(0, 0, 10);
         d.FirstRotate = new Vector3(0, 90, 0);
         d.SecMove = new Vector3(0, 0, 0);
@@ -463,6 +468,10 @@ public class LevelTests : SceneTest
         Assert.Equal(Quaternion.identity, drone.transform.localRotation);
         Host.Run(1.3f);
         Assert.Equal(new Vector3(0, 0, 10), drone.transform.localPosition);
+        drone.SetActive(false);
+        drone.SetActive(true);
+        Assert.Equal(new Vector3(0, 0, -5), drone.transform.localPosition);
+        Assert.Equal(Quaternion.identity, drone.transform.localRotation);
     }
 
     [Fact]
@@ -551,6 +560,13 @@ public class LevelTests : SceneTest
         move.directDie();
         Assert.False(piece.EnableObjectList[0].activeSelf);
         Assert.True(piece.DisableObjectList[0].activeSelf);
+
+        Enter(g, ball);
+        Host.Run(0.5f);
+        move.directDie();
+        Host.Run(1);
+        Assert.False(piece.EnableObjectList[0].activeSelf);
+        Assert.True(piece.DisableObjectList[0].activeSelf);
     }
 
     [Fact]
@@ -627,6 +643,13 @@ public class LevelTests : SceneTest
         Assert.False(skinned.enabled);
         move.directDie();
         Assert.True(mesh.enabled);
+        Assert.True(skinned.enabled);
+
+        var atOnce = Make("AtOnce", active: false);
+        atOnce.AddComponent<Enable_DisableTargetRender>().IsTargetPlayer = true;
+        atOnce.SetActive(true);
+        Assert.False(skinned.enabled);
+        move.directDie();
         Assert.True(skinned.enabled);
     }
 
