@@ -70,9 +70,20 @@ public class CameraScript : MonoBehaviour {
     /// </summary>
     int mStatus = 1;
 
+    /// <summary>
+    /// The copy kept across scene loads; a copy made when its scene is loaded again is removed.
+    /// </summary>
+    static CameraScript Ins;
+
     // Use this for initialization
     void Awake () {
 
+        if (Ins != null && Ins != this)
+        {
+            Destroy(this.gameObject);
+            return;
+        }
+        Ins = this;
         // Kept across scene loads so callbacks and the last reading outlive the scene that created
         // this object.
         DontDestroyOnLoad(this.gameObject);

@@ -501,12 +501,11 @@ public class CharacterLobbyManager : MonoBehaviour
         FadeBox.GetComponent<Renderer>().enabled = false;
         GembleBall.gameObject.SetActive(false);
 
-        // Progress is reported before the new character is granted, so this report does not
-        // include the drawn one.
-        havaCharCheck();
         int RandomIndex = calculateGembleCharacterIndex();
         //새로운 캐릭터 획득
         InsCommon.Ins.changePurchasedCharacter(RandomIndex);
+        // Progress is reported after the grant, so it counts the drawn character.
+        havaCharCheck();
 
 
         GembleCloseButton.transform.GetChild(0).GetComponent<Text>().text = NameList[RandomIndex];

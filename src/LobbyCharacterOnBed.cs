@@ -24,7 +24,7 @@ public class LobbyCharacterOnBed : MonoBehaviour
 
         GameObject characterObject = Instantiate(Resources.Load("CharSet/" + InsCommon.Ins.aSelectedCharacterIndex.ToString()) as GameObject, DoubleBed.transform);
         characterObject.transform.localPosition = new Vector3(0.6399896f, 1.417998f, 0.3700035f);
-        characterObject.transform.localRotation = new Quaternion(6.53f, 104.021f, 1.29f, 0f);
+        characterObject.transform.localRotation = Quaternion.Euler(6.53f, 104.021f, 1.29f);
         characterObject.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
         
         animator = characterObject.GetComponent<Animator>();

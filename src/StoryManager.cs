@@ -88,6 +88,8 @@ public class StoryManager : MonoBehaviour
 		{
 			PrevBtn.SetActive(false);
 		}
+		// Child 0 belongs to page 2 only, so it is hidden on the way back.
+		CartoonView.transform.GetChild(0).gameObject.SetActive(false);
 		// Assumes CurrentPage is at least 1; Prev is hidden on page 0 so it cannot go below zero.
 		CurrentPage--;
 		CartoonView.GetComponent<Image>().sprite = Cartoon[CurrentPage];

@@ -192,7 +192,7 @@ public class LobbyTests : SceneTest
         Host.Run(3);
         Assert.True(InsCommon.Ins.checkPurchasedCharacter(1));
         Assert.False(InsCommon.Ins.checkPurchasedCharacter(2));
-        Assert.Equal(10, Host.ReportedProgress["YOUR_ACHIEVEMENT_ID"]);
+        Assert.Equal(15, Host.ReportedProgress["YOUR_ACHIEVEMENT_ID"]);
         Assert.Equal("Cook", m.GembleCloseButton.transform.GetChild(0).GetComponent<Text>().text);
         Assert.Equal("Hot", m.GembleCloseButton.transform.GetChild(1).GetComponent<Text>().text);
         Assert.True(m.GembleCloseButton.activeSelf && m.PaperEffect.activeSelf && m.LobbyUISet.activeSelf);
@@ -338,6 +338,7 @@ public class LobbyTests : SceneTest
         Assert.Equal(1, bed.transform.childCount);
         Assert.Equal("Model2(Clone)", model.name);
         Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), model.localScale);
+        Assert.Equal(Quaternion.Euler(6.53f, 104.021f, 1.29f) * Vector3.one, model.localRotation * Vector3.one);
         var animator = model.GetComponent<Animator>();
         Assert.Equal(new float[] { 0, 0, 0, 0, 1 }, Enumerable.Range(0, 5).Select(animator.GetLayerWeight));
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -165,7 +166,11 @@ public class MenuTests : SceneTest
         s.nextBtn();
         s.nextBtn();
         Assert.True(s.CartoonView.transform.GetChild(0).gameObject.activeSelf);
-        Assert.Equal(4, AudioController.PlayHistory.Count(n => n == "PageMove"));
+        s.prevBtn();
+        Assert.False(s.CartoonView.transform.GetChild(0).gameObject.activeSelf);
+        s.nextBtn();
+        Assert.True(s.CartoonView.transform.GetChild(0).gameObject.activeSelf);
+        Assert.Equal(6, AudioController.PlayHistory.Count(n => n == "PageMove"));
         s.DoPauseContol(6);
         Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), s.CartoonView.transform.localScale);
         Assert.True(pages[2].IsPlaying());
@@ -175,7 +180,7 @@ public class MenuTests : SceneTest
         Assert.Equal("Cartoon3", image.sprite.name);
         Assert.False(s.Text.activeSelf || s.PrevBtn.activeSelf);
         Assert.Equal(new Vector3(0.3f, 0.3f, 0.3f), s.CartoonView.transform.localScale);
-        Assert.Equal(4, AudioController.PlayHistory.Count(n => n == "PageMove"));
+        Assert.Equal(6, AudioController.PlayHistory.Count(n => n == "PageMove"));
         s.DoPauseContol(5);
         Assert.Equal(new Vector3(1.2f, 1.2f, 1.2f), s.CartoonView.transform.localScale);
         s.nextBtn();
@@ -349,6 +354,13 @@ public class MenuTests : SceneTest
         Assert.False(ins.aIsUseFave);
         Assert.Equal(0, PlayerPrefs.GetInt("Controller"));
         Assert.Equal("getStatus()", Answer2(ble.chgeckStatus));
+
+        Host.AndroidCalls.Clear();
+        SceneManager.LoadScene(1);
+        var again = Make("BLE").AddComponent<CameraScript>();
+        Host.Step();
+        Assert.True(again == null && ble != null);
+        Assert.DoesNotContain(Plugin + "initResources()", Host.AndroidCalls);
     }
 
     static string Answer2(System.Action call)
