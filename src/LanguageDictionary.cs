@@ -456,7 +456,7 @@ public class LanguageDictionary : MonoBehaviour
         {18,"Máximo número de monedas que se pueden obtener en el Selva antigua: 100/Recompensa de personaje" },
         {19,"Máximo número de coronas que se pueden obtener en Estación espacial: 3/Recompensa de personaje" },
         {20,"Primera vez que se supera el entrenamiento de Estación espacial/Recompensa en moneda" },
-        {21,"Máximo número de monedas que se pueden obtener en el Parque de Atracciones: 100/Recompensa de personaje" },
+        {21,"Máximo número de monedas que se pueden obtener en el Mad City: 100/Recompensa de personaje" },
         {22,"Máximo número de monedas que se pueden obtener en el Guerra de fantasía 100/Recompensa de personaje" },
         {23,"Consigue 3 coronas y 100 monedas del Desafío Mad City/Recompensa de personaje" },
         {24,"Consigue 3 coronas y 100 monedas del Desafío Guerra de fantasía/Recompensa de personaje" },
@@ -482,7 +482,7 @@ public class LanguageDictionary : MonoBehaviour
         {44,"Máximo número de monedas que se pueden obtener en el Mundo de la comida: 100/Recompensa de personaje" },
         {45,"Máximo número de coronas que se pueden obtener el entrenamiento en Cueva subterránea: 3/Recompensa en moneda" },
         {46,"Primera vez que se supera el entrenamiento de Mundo de la comida/Recompensa en moneda" },
-        {47,"Máximo número de monedas que se pueden obtener en el entrenamiento de Mundo de la comida: 100/Recompensa de personaje" },
+        {47,"Máximo número de monedas que se pueden obtener en el entrenamiento de Mundo de la comida: 100/Recompensa en moneda" },
         {48,"Máximo número de coronas que se pueden obtener el entrenamiento en Mundo de la comida: 3/Recompensa en moneda" },
         {49,"Consigue 3 coronas y 100 monedas del Desafío Mundo de la comida/Recompensa de personaje" }
     };
@@ -515,8 +515,8 @@ public class LanguageDictionary : MonoBehaviour
         {21,"疯狂都市金币获得上限100个/角色奖励" },
         {22,"中世战争金币获得上限100个/角色奖励" },
         {23,"疯狂都市挑战王冠3个，金币100个/角色奖励" },
-        {24,"疯狂都市挑战王冠3个，金币100个/角色奖励" },
-        {25,"中世战争挑战王冠3个，金币100个/角色奖励" },
+        {24,"中世战争挑战王冠3个，金币100个/角色奖励" },
+        {25,"古代丛林挑战王冠3个，金币100个/角色奖励" },
         {26,"游乐园挑战王冠3个，金币100个/角色奖励" },
         {27,"宇宙基地挑战王冠3个，金币100个/角色奖励" },
         {28,"冰雪王国挑战王冠3个，金币100个/角色奖励" },
@@ -989,7 +989,7 @@ public class LanguageDictionary : MonoBehaviour
     private Dictionary<int, string> SelectedLanguageDic = new Dictionary<int, string>()
     {
         { (int)LocalizationManager.Language.Korean, "o" },
-        { (int)LocalizationManager.Language.English, "select" },
+        { (int)LocalizationManager.Language.English, "selected" },
         { (int)LocalizationManager.Language.Japanese, "o" },
         { (int)LocalizationManager.Language.Spanish, "Seleccionado" },
         { (int)LocalizationManager.Language.Chinese, "选" }

@@ -102,7 +102,7 @@ public class MenuTests : SceneTest
         Assert.Equal(new Color(159 / 255f, 159 / 255f, 159 / 255f), c.ControllerBtn[0].color);
         ins.SystemLanguage_ = SystemLanguage.German;
         c.controllerSetting(1);
-        Assert.Equal("select", c.ControllerText[1].text);
+        Assert.Equal("selected", c.ControllerText[1].text);
     }
 
     // ---- 3. Loading tips
