@@ -227,8 +227,8 @@ public class CameraScript : MonoBehaviour {
                     }
                     else
                     {
-                        // Entry 10 is used when the current language has no entry.
-                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aDisConnectionWord[10];
+                        // The English entry is used when the current language has no entry.
+                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aDisConnectionWord[(int)SystemLanguage.English];
                     }
                 }
                 // 페이브 연결
@@ -264,7 +264,7 @@ public class CameraScript : MonoBehaviour {
                     }
                     else
                     {
-                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[10];
+                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[(int)SystemLanguage.English];
                     }
                 }
                 // 컨트롤러 변경
@@ -297,7 +297,7 @@ public class CameraScript : MonoBehaviour {
                     }
                     else
                     {
-                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[10];
+                        GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[(int)SystemLanguage.English];
                     }
                 }
 
@@ -387,7 +387,7 @@ public class CameraScript : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[10];
+                    GameObject.Find("FaveConnectText_").GetComponent<Text>().text = LanguageDictionary.Ins.aConnectionWord[(int)SystemLanguage.English];
                 }
             }
             // 페이브 연결 해제

@@ -66,9 +66,9 @@ public class RankModeInGameFailset : MonoBehaviour
 
             else
             {
-                // Falls back to key 10 when the player's language has no comment list.
-                DeathCommentText.text = LanguageDictionary.Ins.aDeathCommentLanguageDic[10][RandomVal];
-                DeathCommentShadowText.text = LanguageDictionary.Ins.aDeathCommentLanguageDic[10][RandomVal];
+                // Falls back to English when the player's language has no comment list.
+                DeathCommentText.text = LanguageDictionary.Ins.aDeathCommentLanguageDic[(int)SystemLanguage.English][RandomVal];
+                DeathCommentShadowText.text = LanguageDictionary.Ins.aDeathCommentLanguageDic[(int)SystemLanguage.English][RandomVal];
             }
 
 

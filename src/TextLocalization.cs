@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sets a UI Text to the string saved for the current SystemLanguage, with key 10 as fallback.
+/// Sets a UI Text to the string saved for the current SystemLanguage, with English as fallback.
 /// </summary>
 public class TextLocalization : MonoBehaviour
 {
@@ -12,9 +12,9 @@ public class TextLocalization : MonoBehaviour
     {
         public string ValueString;
         /// <summary>
-        /// KeyIndex holds a SystemLanguage value as an int; default 10 is used as the fallback key.
+        /// KeyIndex holds a SystemLanguage value as an int; the default, English, is the fallback key.
         /// </summary>
-        public int KeyIndex = 10;
+        public int KeyIndex = (int)SystemLanguage.English;
     }
 
     //set inspector
@@ -45,8 +45,8 @@ public class TextLocalization : MonoBehaviour
             {
                 LanguageDic.Add(LocalizationClassList[i].KeyIndex, LocalizationClassList[i].ValueString);
             }
-            // Key 23 is given the Text's current inspector text, after the list entries.
-            LanguageDic.Add(23, gameObject.GetComponent<Text>().text);
+            // The Korean key is given the Text's current inspector text, after the list entries.
+            LanguageDic.Add((int)SystemLanguage.Korean, gameObject.GetComponent<Text>().text);
 
 
         }
@@ -84,9 +84,9 @@ public class TextLocalization : MonoBehaviour
                 }
             
         }
-        else if(LanguageDic.ContainsKey(10))
+        else if(LanguageDic.ContainsKey((int)SystemLanguage.English))
         {
-            gameObject.GetComponent<Text>().text = LanguageDic[10];
+            gameObject.GetComponent<Text>().text = LanguageDic[(int)SystemLanguage.English];
         }
         else
         {
@@ -121,9 +121,9 @@ public class TextLocalization : MonoBehaviour
                 gameObject.GetComponent<Text>().font = InsDonDestroy.Ins.KoreanFont;
             }
         }
-        else if (LanguageDic.ContainsKey(10))
+        else if (LanguageDic.ContainsKey((int)SystemLanguage.English))
         {
-            gameObject.GetComponent<Text>().text = LanguageDic[10];
+            gameObject.GetComponent<Text>().text = LanguageDic[(int)SystemLanguage.English];
         }
         else
         {
