@@ -66,9 +66,9 @@ public class CameraScript : MonoBehaviour {
     string mSelectedAddress = "null";
     int isConnting = -1;
     /// <summary>
-    /// Starts at 1 (DISCONNECTED), so the first oneClick starts the permission check.
+    /// Starts DISCONNECTED, so the first oneClick starts the permission check.
     /// </summary>
-    int mStatus = 1;
+    int mStatus = CONNECTION_RESULT_DISCONNECTED;
 
     /// <summary>
     /// The copy kept across scene loads; a copy made when its scene is loaded again is removed.
@@ -327,37 +327,37 @@ public class CameraScript : MonoBehaviour {
 
         else if (resultType.Equals("data"))
         {
-            float aDatax = float.Parse(data["datax"].ToString());
-            float aDatay = float.Parse(data["datay"].ToString());
+            float dataX = float.Parse(data["datax"].ToString());
+            float dataY = float.Parse(data["datay"].ToString());
 
             if (mDataText != null)
             {
-                mDataText.text = "X : " + aDatax + " Y : " + aDatay;
+                mDataText.text = "X : " + dataX + " Y : " + dataY;
             }
 
-            DataaX = aDatax;
-            DataaY = aDatay;
+            DataaX = dataX;
+            DataaY = dataY;
 
         }
 
         else if (resultType.Equals("status"))
         {
-            // Uses the same 1/2/3 meaning as the CONNECTION_RESULT codes. Only the game flag and
-            // "Controller" change here; status text, image and mStatus stay as they are.
-            int devicestatus1 = int.Parse(data["devicestatus"].ToString());
+            // Only the game flag and "Controller" change here; status text, image and mStatus stay as
+            // they are.
+            int deviceStatus = int.Parse(data["devicestatus"].ToString());
 
 
-            if (devicestatus1 == 1)
+            if (deviceStatus == CONNECTION_RESULT_DISCONNECTED)
             {
                 InsDonDestroy.Ins.aIsUseFave = false;
                 PlayerPrefs.SetInt("Controller", 0);
             }
-            else if (devicestatus1 == 2)
+            else if (deviceStatus == CONNECTION_RESULT_CONNECTED)
             {
                 InsDonDestroy.Ins.aIsUseFave = true;
                 PlayerPrefs.SetInt("Controller", 5);
             }
-            else if (devicestatus1 == 3)
+            else if (deviceStatus == CONNECTION_RESULT_CONNECTING)
             {
                 InsDonDestroy.Ins.aIsUseFave = false;
                 PlayerPrefs.SetInt("Controller", 0);
