@@ -98,11 +98,11 @@ public class ChallengeManager : MonoBehaviour
     IEnumerator corStartChallenge()
     {
         // The connectivity check must finish before the flag is read.
-        yield return StartCoroutine((checkInternetConnectionCo()));
+        yield return StartCoroutine(checkInternetConnectionCo());
 
         if (InternetConnection)
         {
-            yield return StartCoroutine((loadAssetbundleVersionFromWeb()));
+            yield return StartCoroutine(loadAssetbundleVersionFromWeb());
 
             // Online, the local bundles must match the server list just loaded, or the run is
             // refused.
@@ -181,8 +181,8 @@ public class ChallengeManager : MonoBehaviour
         yield return new WaitForSeconds(1);
         SceneManager.LoadScene(InsDonDestroy.Ins.SceneNames_OrderbyIndex[0]);
     }
-    IEnumerator        checkInternetConnectionCo()
-                                {
+    IEnumerator checkInternetConnectionCo()
+    {
         WWW www = new WWW("http://google.com");
 
         yield return www;

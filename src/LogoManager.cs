@@ -43,7 +43,7 @@ public class LogoManager : MonoBehaviour
         ao.allowSceneActivation = false;
         while (!ao.isDone)
         {
-            float progress = Mathf.Clamp01(ao.progress / 0.9f); ;
+            float progress = Mathf.Clamp01(ao.progress / 0.9f);
             // ao.progress stops at 0.9 while activation is held, so dividing by 0.9 gives 0 to 1;
             // for example 0.45 becomes 0.5, shown as 50%.
             progressValuef = progress;

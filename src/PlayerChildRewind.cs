@@ -4,14 +4,10 @@ public class PlayerChildRewind : MonoBehaviour
 {
 	private bool IsFirst;
 
-	public PlayerChildRewind()
-	{
-	}
-
 	public void rewind()
 	{
 		// Objects tagged CamPoint reset the camera anchor; every other attachment resets the skin.
-		if (base.gameObject.CompareTag("CamPoint"))
+		if (gameObject.CompareTag("CamPoint"))
 		{
 			PlayerMove.Ins.CameraPointRewind();
 		}
@@ -25,14 +21,14 @@ public class PlayerChildRewind : MonoBehaviour
 	{
 		// IsFirst guards against re-subscribing on each re-enable, so rewind runs once per death;
 		// disabling never unsubscribes.
-		if (!this.IsFirst)
+		if (!IsFirst)
 		{
-			Health.OnDie += new Health.DieEventHandler(this.rewind);
+			Health.OnDie += rewind;
 		}
-		this.IsFirst = true;
+		IsFirst = true;
 	}
 	private void OnDestroy()
 	{
-		Health.OnDie -= new Health.DieEventHandler(this.rewind);
+		Health.OnDie -= rewind;
 	}
 }

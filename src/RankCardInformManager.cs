@@ -7,7 +7,6 @@ public class RankCardInformManager : MonoBehaviour
 
 	public void startStageWithIndex()
    {
-       int currentStageIndex = StageIndex;
 			// Stops here while no nickname is stored; the card then only opens the prompt's first
 			// child, if the prompt object exists, and never starts a stage.
 			if (PlayerPrefs.GetInt("IsSetNickName", 0) == 0) {	
@@ -21,6 +20,6 @@ public class RankCardInformManager : MonoBehaviour
 
 			InsDonDestroy.Ins.aSelectedStepIndex = 1;
 			InsDonDestroy.Ins.aStageLevel = 2;
-            GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(currentStageIndex);
+            GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(StageIndex);
    }
 }

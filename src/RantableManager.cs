@@ -108,7 +108,7 @@ public class RantableManager : MonoBehaviour {
        // UserIDsort gives the display order. Each id is a key into ScoreDic, UserInformDic and
        // UserNicknameDic, and a missing key throws.
        for(int i = 0; i < RankM.GetComponent<RankManager>().UserIDsort.Length; i ++) {
-                GameObject content = (GameObject)Instantiate(TableContent, new Vector3(0,0,0), Quaternion.Euler(new Vector3(0,0,0))) ;
+                GameObject content = Instantiate(TableContent, new Vector3(0,0,0), Quaternion.Euler(new Vector3(0,0,0))) ;
                 // Passing false keeps the prefab's local layout instead of its world position.
                 content.transform.SetParent(ContentScrollview.transform, false) ;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class ScrollButtonManager : MonoBehaviour
 {
-    public ScrollButtonManager() { }
     // Start is called before the first frame update
     void Start()
     {
@@ -12,10 +11,9 @@ public class ScrollButtonManager : MonoBehaviour
     #region StageManager
     public void startStage(int stageNum)
     {
-        int stage = stageNum;
         // Find looks the object up by exact name on every call, so an active object named
         // StageManager must exist.
-        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(stage);
+        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(stageNum);
     }
     #endregion
     #region CharacterManager

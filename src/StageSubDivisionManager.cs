@@ -470,24 +470,20 @@ public class StageSubDivisionManager : MonoBehaviour
     public void selectStage(int StageIndex ,int Level)
     {
 
-        int a = StageIndex;
-
 
 
 
 
         // StagePlay takes a 1-based number, so index 0 is sent as 1. Level is not used; only the
         // stage index decides what is played.
-        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(a + 1);
+        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(StageIndex + 1);
 
 
     }
 
     public void selectStageForNewVersion(int StageIndex) //새 버전 대응
     {
-        int a = StageIndex;
-
-        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(a + 1);
+        GameObject.Find("StageManager").GetComponent<StageManager>().StagePlay(StageIndex + 1);
     }
 
 

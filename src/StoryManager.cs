@@ -125,12 +125,12 @@ public class StoryManager : MonoBehaviour
 			CartoonView.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
 			NextBtn.SetActive(false);
 			CartoonView.SetActive(false);
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 	public void closeStory()
 	{
 		AudioController.Play("PageMove");
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }
