@@ -137,29 +137,29 @@ public class CharacterLobbyManager : MonoBehaviour
             CharacterSlot.name = "Character" + i.ToString();
             //각각의 캐릭터 원판에 캐릭터를 붙인다.
 
-            GameObject characterplz = UnityEngine.Object.Instantiate(Resources.Load("CharSet/" + i.ToString()) as GameObject);
-            characterplz.transform.parent = CharacterSlot.transform;
-            characterplz.transform.localScale = new Vector3(90, 90, 90);
-            characterplz.transform.localPosition = new Vector3(154, -106, -35);
+            GameObject CharacterModel = UnityEngine.Object.Instantiate(Resources.Load("CharSet/" + i.ToString()) as GameObject);
+            CharacterModel.transform.parent = CharacterSlot.transform;
+            CharacterModel.transform.localScale = new Vector3(90, 90, 90);
+            CharacterModel.transform.localPosition = new Vector3(154, -106, -35);
 
 
             // Only the first and last slots get the left and right edge collider images, and with
             // one character the same slot gets both.
             if(i == 0)
             {
-                Image yoyoyoyo = UnityEngine.Object.Instantiate(ScrollLeftColliderImage);
-                yoyoyoyo.transform.parent = CharacterSlot.transform;
-                yoyoyoyo.transform.localPosition = new Vector3(-250, -40, 0);
-                yoyoyoyo.transform.localScale = new Vector3(1,1,1);
-                yoyoyoyo.enabled = true;
+                Image ColliderImage = UnityEngine.Object.Instantiate(ScrollLeftColliderImage);
+                ColliderImage.transform.parent = CharacterSlot.transform;
+                ColliderImage.transform.localPosition = new Vector3(-250, -40, 0);
+                ColliderImage.transform.localScale = new Vector3(1,1,1);
+                ColliderImage.enabled = true;
             }
             if (i == CharacterNumber - 1)
             {
-                Image yoyoyoyo = UnityEngine.Object.Instantiate(ScrollRightColliderImage);
-                yoyoyoyo.transform.parent = CharacterSlot.transform;
-                yoyoyoyo.transform.localPosition = new Vector3(400, 0, 0);
-                yoyoyoyo.transform.localScale = new Vector3(1, 1, 1);
-                yoyoyoyo.enabled = true;
+                Image ColliderImage = UnityEngine.Object.Instantiate(ScrollRightColliderImage);
+                ColliderImage.transform.parent = CharacterSlot.transform;
+                ColliderImage.transform.localPosition = new Vector3(400, 0, 0);
+                ColliderImage.transform.localScale = new Vector3(1, 1, 1);
+                ColliderImage.enabled = true;
             }
 
 
@@ -169,12 +169,12 @@ public class CharacterLobbyManager : MonoBehaviour
             if (InsCommon.Ins.checkPurchasedCharacter(i) == false)
             {
 
-                characterplz.transform.GetChild(1).GetComponent<Renderer>().material = DontBuyCharacterColor;
-                recursiveItem(characterplz.transform.GetChild(2).gameObject, true);
+                CharacterModel.transform.GetChild(1).GetComponent<Renderer>().material = DontBuyCharacterColor;
+                recursiveItem(CharacterModel.transform.GetChild(2).gameObject, true);
             }
 
             // Layer 5 is switched on for every lobby slot.
-            characterplz.GetComponent<Animator>().SetLayerWeight(5,1);
+            CharacterModel.GetComponent<Animator>().SetLayerWeight(5,1);
             CharacterButtons[i] = CharacterSlot;
         }
 
@@ -517,13 +517,13 @@ public class CharacterLobbyManager : MonoBehaviour
         TempGembleCharacter.transform.parent = GembleAnimationSet.transform;
 
         TempGembleCharacter.transform.localPosition = new Vector3(-0.15f, -0.84f, 1.61f);
-        Animator testAnimator = TempGembleCharacter.GetComponent<Animator>();
+        Animator characterAnimator = TempGembleCharacter.GetComponent<Animator>();
         // Layer 0 is set to 1 and then back to 0, so only the second call has any effect.
-        testAnimator.SetLayerWeight(0, 1);
-        testAnimator.SetLayerWeight(2, 0);
-        testAnimator.SetLayerWeight(3, 0);
-        testAnimator.SetLayerWeight(0, 0);
-        testAnimator.SetLayerWeight(4, 0);
+        characterAnimator.SetLayerWeight(0, 1);
+        characterAnimator.SetLayerWeight(2, 0);
+        characterAnimator.SetLayerWeight(3, 0);
+        characterAnimator.SetLayerWeight(0, 0);
+        characterAnimator.SetLayerWeight(4, 0);
 
 
         yield return new WaitForSeconds(0.2f);
@@ -553,33 +553,33 @@ public class CharacterLobbyManager : MonoBehaviour
         CoinText_S.text = InsCommon.Ins.aTotalCoin.ToString();
 
 
-        int TestIndex = GetComponent<HorizontalScrollSnap>()._currentPage;
-        if (TestIndex == SaveIndex)
+        int PageIndex = GetComponent<HorizontalScrollSnap>()._currentPage;
+        if (PageIndex == SaveIndex)
         {
             return;
         }
-        SaveIndex = TestIndex;
-        PageNumberText.GetComponent<Text>().text = (TestIndex + 1).ToString() + " / " + CharacterNumber.ToString();
+        SaveIndex = PageIndex;
+        PageNumberText.GetComponent<Text>().text = (PageIndex + 1).ToString() + " / " + CharacterNumber.ToString();
 
 
 
 
-        Vector3 previousVector = ScrollContent.transform.GetChild(TestIndex).GetChild(0).gameObject.transform.localPosition;
-        ScrollContent.transform.GetChild(TestIndex).GetChild(0).gameObject.GetComponent<Animator>().SetTrigger("CharacterLobbySelected");
+        Vector3 previousVector = ScrollContent.transform.GetChild(PageIndex).GetChild(0).gameObject.transform.localPosition;
+        ScrollContent.transform.GetChild(PageIndex).GetChild(0).gameObject.GetComponent<Animator>().SetTrigger("CharacterLobbySelected");
         // Lifts the selected model by 50 on y and brings it 180 closer on z, and the previous
         // model gets the exact inverse below, so offsets must stay paired.
-        ScrollContent.transform.GetChild(TestIndex).GetChild(0).gameObject.transform.localPosition = new Vector3(previousVector.x, previousVector.y + 50, previousVector.z - 180);
+        ScrollContent.transform.GetChild(PageIndex).GetChild(0).gameObject.transform.localPosition = new Vector3(previousVector.x, previousVector.y + 50, previousVector.z - 180);
 
 
-        if (InsCommon.Ins.checkPurchasedCharacter(TestIndex))
+        if (InsCommon.Ins.checkPurchasedCharacter(PageIndex))
         {
 
-            CharacterNameText.text = NameList[TestIndex];
-            CharacterCommnetText.text = CommentList[TestIndex];
+            CharacterNameText.text = NameList[PageIndex];
+            CharacterCommnetText.text = CommentList[PageIndex];
             CharacterMissionText.text = "이미 획득";
             UseButton.SetActive(true);
 
-            if (InsCommon.Ins.aSelectedCharacterIndex == TestIndex)
+            if (InsCommon.Ins.aSelectedCharacterIndex == PageIndex)
             {
                 InAppBuyButton.SetActive(false);
                 UseButton.transform.GetChild(1).GetComponent<Image>().color = UseColor;
@@ -599,12 +599,12 @@ public class CharacterLobbyManager : MonoBehaviour
             InAppBuyButton.SetActive(true);
             CharacterNameText.text = "???";
             CharacterCommnetText.text = "?????";
-            CharacterMissionText.text = checkCharacterMission(TestIndex);
+            CharacterMissionText.text = checkCharacterMission(PageIndex);
             UseButton.SetActive(false);
            
         }
         AudioController.Play("PageMove");
-        SaveIndex = TestIndex;
+        SaveIndex = PageIndex;
 
         // On the first call from Start there is no previous slot to lower, so it records page 0
         // and returns before the recolour loop.
@@ -619,7 +619,7 @@ public class CharacterLobbyManager : MonoBehaviour
       
         ScrollContent.transform.GetChild(PreviousIndex).GetChild(0).gameObject.GetComponent<Animator>().SetTrigger("CharacterLobbyIdle");
 
-        PreviousIndex = TestIndex;
+        PreviousIndex = PageIndex;
 
         for (int i = 0; i < CharacterNumber; i++)
         {
@@ -702,8 +702,8 @@ public class CharacterLobbyManager : MonoBehaviour
                 if(index == MissionInform.MissionList[i].RewardAmount)
                 {
                     //몇 거리를 체크해야하는지
-                    String[] returnvalue2 = MissionInform.MissionList[i].MissionInfo.Split('/');
-                    returnValue = returnvalue2[0];
+                    String[] missionInfoParts = MissionInform.MissionList[i].MissionInfo.Split('/');
+                    returnValue = missionInfoParts[0];
 
                 }
             }
@@ -729,19 +729,19 @@ public class CharacterLobbyManager : MonoBehaviour
     public void refreshCharacter()
     {
 
-        int TestIndex = GetComponent<HorizontalScrollSnap>()._currentPage;
+        int PageIndex = GetComponent<HorizontalScrollSnap>()._currentPage;
        
 
     
-        if (InsCommon.Ins.checkPurchasedCharacter(TestIndex))
+        if (InsCommon.Ins.checkPurchasedCharacter(PageIndex))
         {
 
-            CharacterNameText.text = NameList[TestIndex];
-            CharacterCommnetText.text = CommentList[TestIndex];
+            CharacterNameText.text = NameList[PageIndex];
+            CharacterCommnetText.text = CommentList[PageIndex];
             CharacterMissionText.text = "이미 획득";
             UseButton.SetActive(true);
 
-            if (InsCommon.Ins.aSelectedCharacterIndex == TestIndex)
+            if (InsCommon.Ins.aSelectedCharacterIndex == PageIndex)
             {
                 InAppBuyButton.SetActive(false);
                 UseButton.transform.GetChild(1).GetComponent<Image>().color = UseColor;
@@ -761,7 +761,7 @@ public class CharacterLobbyManager : MonoBehaviour
             InAppBuyButton.SetActive(true);
             CharacterNameText.text = "???";
             CharacterCommnetText.text = "?????";
-            CharacterMissionText.text = checkCharacterMission(TestIndex);
+            CharacterMissionText.text = checkCharacterMission(PageIndex);
             UseButton.SetActive(false);
 
         }

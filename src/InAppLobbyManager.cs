@@ -193,26 +193,26 @@ public class InAppLobbyManager : MonoBehaviour
     /// </summary>
     public bool checkAllBuy()
     {
-        int temp = 0;
+        int AlreadyBuyNumber = 0;
 
         for (int i = 0; i < CharacterNumber; i++)
         {
             if (InsCommon.Ins.checkPurchasedCharacter(i) == true && BuyPattern[i] == "0")
             {
-                temp++;
+                AlreadyBuyNumber++;
             }
         }
 
-        int target = 0;
+        int PossibleBuyNumber = 0;
         for (int i = 0; i < CharacterNumber; i++)
         {
             if (BuyPattern[i] == "0")
             {
-                target++;
+                PossibleBuyNumber++;
             }
         }
 
-        if (temp == target)
+        if (AlreadyBuyNumber == PossibleBuyNumber)
         {
             return true;
         }
@@ -306,14 +306,14 @@ public class InAppLobbyManager : MonoBehaviour
         TempGembleCharacter.transform.parent = GembleAnimationSet.transform;
         TempGembleCharacter.transform.localPosition = new Vector3(-0.15f, -0.84f, 1.61f);
             
-        Animator testAnimator = TempGembleCharacter.GetComponent<Animator>();
+        Animator characterAnimator = TempGembleCharacter.GetComponent<Animator>();
         // The last weight set on a layer wins, so layer 0 ends at 0 here.
-        testAnimator.SetLayerWeight(0, 1);
-        testAnimator.SetLayerWeight(2, 0);
-        testAnimator.SetLayerWeight(3, 0);
-        testAnimator.SetLayerWeight(0, 0);
-        testAnimator.SetLayerWeight(4, 0);
-        testAnimator.Play("Jump");
+        characterAnimator.SetLayerWeight(0, 1);
+        characterAnimator.SetLayerWeight(2, 0);
+        characterAnimator.SetLayerWeight(3, 0);
+        characterAnimator.SetLayerWeight(0, 0);
+        characterAnimator.SetLayerWeight(4, 0);
+        characterAnimator.Play("Jump");
 
         yield return new WaitForSeconds(0.3f);
         yield return new WaitForSeconds(0.2f);

@@ -161,14 +161,14 @@ public class RantableManager : MonoBehaviour {
     }
 
     public void splitUserInform(string t) {
-        string[] Inform1 = t.Split('/') ;
+        string[] InformParts = t.Split('/') ;
         
         //0.국가코드 1.닉네임 2.캐릭터 이미지
-        UserNationCode = Inform1[0] ;
+        UserNationCode = InformParts[0] ;
         // Index 1 holds the nickname but is skipped here, because the nickname comes from
         // UserNicknameDic instead. The text needs at least three '/'-separated parts, or indexing
         // throws.
-        UserCharacterImage = Inform1[2] ;
+        UserCharacterImage = InformParts[2] ;
     }
 
     void Update() {

@@ -3,10 +3,10 @@ using IgaworksUnityAOS;
 
 public class SecondScene : MonoBehaviour
 {
-    private Rect rectangle_1 = new Rect(10, 10, 300, 300);
+    private Rect prevButtonRect = new Rect(10, 10, 300, 300);
 
-    private Rect rectangle_7 = new Rect(10, 960, 300, 300);
-    private Rect rectangle_8 = new Rect(320, 960, 300, 300);
+    private Rect couponDialogButtonRect = new Rect(10, 960, 300, 300);
+    private Rect checkCouponButtonRect = new Rect(320, 960, 300, 300);
 
 
     void Start()
@@ -23,18 +23,18 @@ public class SecondScene : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        if (GUI.Button(rectangle_1, "Prev"))
+        if (GUI.Button(prevButtonRect, "Prev"))
         {
             // Loads the scene at build index 0.
             Application.LoadLevel(0);
         }
 
-        if (GUI.Button(rectangle_7, "CouponDialog"))
+        if (GUI.Button(couponDialogButtonRect, "CouponDialog"))
         {
             IgaworksUnityPluginAOS.Coupon.showCouponDialog(true);
         }
 
-        if (GUI.Button(rectangle_8, "CheckCoupon"))
+        if (GUI.Button(checkCouponButtonRect, "CheckCoupon"))
         {
             IgaworksUnityPluginAOS.Coupon.checkCoupon("YOUR_COUPON_CODE");
         }

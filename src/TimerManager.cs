@@ -20,8 +20,8 @@ public class TimerManager : MonoBehaviour
 			// turn.
 			TimeNidle.transform.rotation = Quaternion.Euler(0f, 0f, -90 - 3 * (int)InsCommon.Ins.aAccureTime);
 			// Remaining seconds, e.g. 120 - 45 = 75 shows "75초".
-			int num = InsDonDestroy.Ins.HeartWaitingTime - (int)InsCommon.Ins.aAccureTime;
-			CountTimeText.text = num.ToString("N0") + "초";
+			int remainingSeconds = InsDonDestroy.Ins.HeartWaitingTime - (int)InsCommon.Ins.aAccureTime;
+			CountTimeText.text = remainingSeconds.ToString("N0") + "초";
 		}
 	}
 }
